@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Builds everything and runs all the tests under Mono on an Xvfb display with a window manager.
+set -eo pipefail
+cd "$(dirname "$0")"
+dotnet build iShow.slnx -nologo -v q
+runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+cd tests/bin/Debug/net48
+export MONO_IOMAP=all MONO_BROWSER_ENGINE=webkit temp="$(mktemp -d)"
+set +e
+xvfb-run -a -s "-screen 0 1280x1024x24" sh -c "openbox >/dev/null 2>&1 & sleep 1; mono '$runner' Tests.dll -noshadow" | tee "$temp/out.txt"
+rc=${PIPESTATUS[0]}
+awk '/Total:/ {gsub(",",""); t=$3; e=$5; f=$7} END {print "xunit: " t-e-f " passed, " e+f " failed"}' "$temp/out.txt"
+exit $rc
