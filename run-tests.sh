@@ -2,12 +2,16 @@
 # Builds everything and runs all the tests under Mono on an Xvfb display with a window manager.
 set -eo pipefail
 cd "$(dirname "$0")"
-dotnet build iShow.slnx -nologo -v q
-runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+bash build.sh
+runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48"
 cd tests/bin/Debug/net48
+# Application.StartupPath is the entry exe's folder: the runner runs from here, so Default.xml and
+# Settings\ of the tests stay in this folder.
+cp "$runner"/xunit.* .
+rm -rf Default.xml Settings
 export MONO_IOMAP=all MONO_BROWSER_ENGINE=webkit temp="$(mktemp -d)"
 set +e
-xvfb-run -a -s "-screen 0 1280x1024x24" sh -c "openbox >/dev/null 2>&1 & sleep 1; mono '$runner' Tests.dll -noshadow" | tee "$temp/out.txt"
+xvfb-run -a -s "-screen 0 1280x1024x24" sh -c "openbox >/dev/null 2>&1 & sleep 1; mono xunit.console.exe Tests.dll -noshadow -appdomains denied" | tee "$temp/out.txt"
 rc=${PIPESTATUS[0]}
 awk '/Total:/ {gsub(",",""); t=$3; e=$5; f=$7} END {print "xunit: " t-e-f " passed, " e+f " failed"}' "$temp/out.txt"
 exit $rc

@@ -575,7 +575,7 @@ namespace iShow_V2
                                     path += " " + Settings_.Randomer.Next(1000);
                                 }
                                 path += Dl.PicFormat(Dl.ListDot[i].ListPic[j].Url);
-                                img.Save(path);
+                                img.Save(new FileInfo(path).FullName);
                                 // id advances only after a successful save, so files that fail or
                                 // are filtered leave no gaps in <id> numbering.
                                 id++;

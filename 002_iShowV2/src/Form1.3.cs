@@ -632,11 +632,12 @@ namespace iShow_V2
 		{
 			//	载入前首先清空热站下拉菜单
 			载入快捷方式ToolStripMenuItem.DropDownItems.Clear();
+			原生支持的站点ToolStripMenuItem.DropDownItems.Clear();
 			
 			DirectoryInfo D_current = new DirectoryInfo(Application.StartupPath);
 			Settings TmpSS;
 			ToolStripMenuItem TSMItem4;
-			HostEntry HE;
+			iShow_V2.HostEntry HE;
 			ToolStripMenuItem TSMItem5;
 			// 搜寻程序所在的文件夹
 			foreach (FileInfo XMLs in D_current.GetFiles())
@@ -670,7 +671,7 @@ namespace iShow_V2
 							// 加载网址字符串列表
 							foreach (String H in TmpSS.ADV_siteHostCollection)
 							{
-								HE = new HostEntry();   // 创建网址字符单元实例
+								HE = new iShow_V2.HostEntry();   // 创建网址字符单元实例
 								HE.HostUrl = H;         // 分配网址字符
 								// SettingsPath links each host string back to the file it came
 								// from, so the matching settings can be reloaded later.
@@ -730,7 +731,7 @@ namespace iShow_V2
 								// 加载网址字符串列表
 								foreach (String H in TmpSS.ADV_siteHostCollection)
 								{
-									HE = new HostEntry();   // 创建网址字符单元实例
+									HE = new iShow_V2.HostEntry();   // 创建网址字符单元实例
 									HE.HostUrl = H;         // 分配网址字符
 									HE.SettingsPath = XMLs.FullName;   // 确立网址字符单元与设置的关联
 									ListHosts.Add(HE);				   // 将网址字符单元加入列表

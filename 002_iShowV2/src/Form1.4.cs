@@ -187,7 +187,7 @@ namespace iShow_V2
         {
             try
             {
-                foreach (HostEntry he in ListHosts)
+                foreach (iShow_V2.HostEntry he in ListHosts)
                 {
                     if (he.HostUrl.ToLower().Trim() == iU.Url.Host.ToLower().Trim())
                         return GetSettings(he.SettingsPath);
@@ -205,7 +205,7 @@ namespace iShow_V2
         {
             try
             {
-                foreach (HostEntry he in ListHosts)
+                foreach (iShow_V2.HostEntry he in ListHosts)
                 {
                     if (he.HostUrl.ToLower().Trim() == iU.Url.Host.ToLower().Trim())
                         return true;

@@ -10,6 +10,17 @@ namespace iShow_V2
 {
     public partial class Form1 : Form
     {
+        // The browser cache folder; where the platform names none, InternetCache under the local
+        // application data folder, where the browser engine keeps its cache.
+        public static string InternetCache
+        {
+            get
+            {
+                string folder = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+                return folder != "" ? folder : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "InternetCache");
+            }
+        }
+
         public void SearchForBigPics(DirectoryInfo dir)
         {
             // Settings are read again on every call, including every recursive call for a
@@ -133,7 +144,7 @@ namespace iShow_V2
                 {
                     Image neo = Effect(PicCache[i]);
 
-                    neo.Save(path + "\\iShowFX " + (i + 1).ToString() + PicCache[i].Extension);
+                    neo.Save(new FileInfo(path + "\\iShowFX " + (i + 1).ToString() + PicCache[i].Extension).FullName);
                     this.MessageTotal = "处理缓存图片(自动缩放) 完成 " + (i + 1).ToString() + " 张" + "\r\n存储目录：" + path + "\r\n(点击“打开目录”按钮)";
                 }
                 catch { }
@@ -184,14 +195,14 @@ namespace iShow_V2
         {
             // The list is cleared first so that repeated scans do not add the same files again.
             PicCache.Clear();
-            SearchForNewPics(new DirectoryInfo(System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache)));
+            SearchForNewPics(new DirectoryInfo(InternetCache));
             DisplayCache();
         }
 
         private void 重新探测所有大图片ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PicCache.Clear();
-            SearchForBigPics(new DirectoryInfo(System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache)));
+            SearchForBigPics(new DirectoryInfo(InternetCache));
             DisplayCache();
         }
 
@@ -220,7 +231,7 @@ namespace iShow_V2
         private void timer2_Tick(object sender, EventArgs e)
         {
             PicCache.Clear();
-            SearchForNewPics(new DirectoryInfo(System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache)));
+            SearchForNewPics(new DirectoryInfo(InternetCache));
             DisplayCache();
         }
 
@@ -232,7 +243,7 @@ namespace iShow_V2
         public void Harvest()
         {
             PicCache.Clear();
-            SearchForNewPicsForAc(new DirectoryInfo(System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache)));
+            SearchForNewPicsForAc(new DirectoryInfo(InternetCache));
             DisplayCache();
 
             for (int i = 0; i < PicCache.Count; i++)
@@ -256,7 +267,7 @@ namespace iShow_V2
         public void HarvestEffected()
         {
             PicCache.Clear();
-            SearchForNewPicsForAc(new DirectoryInfo(System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache)));
+            SearchForNewPicsForAc(new DirectoryInfo(InternetCache));
             DisplayCache();
 
             for (int i = 0; i < PicCache.Count; i++)
@@ -265,7 +276,7 @@ namespace iShow_V2
                 {
                     Image neo = Effect(PicCache[i]);
 
-                    neo.Save(AutoPath + "\\iShowFX " + (ClickAmount - ClickNumber).ToString() + " No." + (i + 1).ToString() + PicCache[i].Extension);
+                    neo.Save(new FileInfo(AutoPath + "\\iShowFX " + (ClickAmount - ClickNumber).ToString() + " No." + (i + 1).ToString() + PicCache[i].Extension).FullName);
                     HarvestCount++;
                 }
                 catch { }

@@ -35,7 +35,7 @@ namespace iShow_V2
         /// default name is used until the user renames it.
         /// </summary>
         public class HostEntry { public string Anme = "默认预设"; public string Host = ""; public string NamedEnries = ""; }
-        public List<HostEntry> ListHosts = new List<HostEntry>();//自定义域名列表
+        public List<iShow_V2.HostEntry> ListHosts = new List<iShow_V2.HostEntry>();//自定义域名列表
         public List<iUrl> ListSearchingiUrl = new List<iUrl>();//经过iShow搜索的图片列表
         /// <summary>
         /// If the task goes wrong, the program falls back to its default options. The value comes
@@ -323,9 +323,11 @@ namespace iShow_V2
                 Fsd.ShowDialog();
                 SearchSettings();
             }
+            // The cache rescan reads Default.xml, so it starts once the defaults are set.
+            timer2.Enabled = true;
             // This runs once at startup on the Internet cache folder, before any page is loaded
             // and before the cache is scanned after each load.
-            CompleteOldFiles(new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache)));
+            CompleteOldFiles(new DirectoryInfo(InternetCache));
             // ColorTheButton runs on its own thread so that it does not block the constructor or
             // the UI thread.
             new Thread(ColorTheButton).Start();
@@ -430,7 +432,7 @@ namespace iShow_V2
                 // previous page are cleared before the cache folder is scanned again, so
                 // DisplayCache shows only what was found in this scan.
                 PicCache.Clear();
-                SearchForNewPics(new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache)));
+                SearchForNewPics(new DirectoryInfo(InternetCache));
                 DisplayCache();
             }
             // Each completed load during a click capture harvests once. It then either performs

@@ -20,9 +20,9 @@ namespace Tests
         }
 
         // Pumps the window's messages until the condition holds, for at most five seconds.
-        public static bool Until(Func<bool> condition)
+        public static bool Until(Func<bool> condition, int seconds = 5)
         {
-            DateTime end = DateTime.Now.AddSeconds(5);
+            DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition() && DateTime.Now < end)
             {
                 Application.DoEvents();
