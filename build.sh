@@ -2,7 +2,7 @@
 # Builds the library, the program, the stand-ins and the tests; the stand-ins land beside the program.
 set -e
 cd "$(dirname "$0")"
-dotnet build iShow.slnx -nologo -v q -clp:ErrorsOnly
+dotnet build iShow.slnx -nologo -v q -clp:"NoSummary;ErrorsOnly"
 for out in 002_iShowV2/bin/Debug/net48 tests/bin/Debug/net48; do
   gcc -shared -fPIC -o "$out/libuser32.so" stubs/user32/user32.c -lX11 -lXtst
 done

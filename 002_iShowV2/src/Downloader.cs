@@ -252,7 +252,7 @@ namespace iShow_V2
                 if (!(Imperfect.完整度))
                 {
                     //读取页面到临时文件夹
-                    string MD5 = this.calcMD5(Imperfect.Url);
+                    string MD5 = calcMD5(Imperfect.Url);
                     string FileNameTemp = System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName + @"\WebPage " + MD5 + ".htm";
                     // The file name is the MD5 of the lowercased address, so an existing file
                     // means the same page was already taken in this run.
@@ -306,7 +306,7 @@ namespace iShow_V2
                 else
                 {
                     //读取页面到临时文件夹
-                    string MD5 = this.calcMD5(Imperfect.Url);
+                    string MD5 = calcMD5(Imperfect.Url);
                     string FileNameTemp = System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName + @"\WebPage " + MD5 + ".htm";
                     if (System.IO.File.Exists(FileNameTemp))
                     {
@@ -339,7 +339,7 @@ namespace iShow_V2
             try
             {
                 //得到路径，连接url的MD5值+.jgp
-                string MD5 = this.calcMD5(Imperfect.Url);
+                string MD5 = calcMD5(Imperfect.Url);
                 // Picture files share the page naming scheme with a "WebPic " prefix and an
                 // extension guessed from the address.
                 string FileNameTemp = System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName + @"\WebPic " + MD5 + this.PicFormat(Imperfect.Url);
@@ -431,7 +431,7 @@ namespace iShow_V2
         /// 计算MD5函数
         /// </summary>
         /// <param name="u"></param>
-        public string calcMD5(Uri u)
+        public static string calcMD5(Uri u)
         {
             MD5 md5 = new MD5CryptoServiceProvider();
             // The address is trimmed and lowercased before hashing, so addresses differing only in

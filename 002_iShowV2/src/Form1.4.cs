@@ -621,7 +621,7 @@ namespace iShow_V2
                     {
                         // The file name is an MD5 of the resolved image address, so saving the
                         // same image twice hits the existing-file check.
-                        string tts = Dl.calcMD5(new Uri(this.webBrowser1.Document.Url, activeEleUrl));
+                        string tts = Downloader.calcMD5(new Uri(this.webBrowser1.Document.Url, activeEleUrl));
                         string CachePath = Settings_.TargetPath + @"\WebShot " + tts + ".jpg";
                         // An existing file is sent to the catch so the user sees the "already
                         // saved" message.

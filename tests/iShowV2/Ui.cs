@@ -110,6 +110,8 @@ namespace Tests
                 WriteDefault(s);
             }
             Form1 f = new Form1();
+            // The message window drops its first eight messages (its start countdown); tests read it at once.
+            f.AllowedToChangeState = 0;
             f.Show();
             Application.DoEvents();
             return f;
@@ -132,8 +134,11 @@ namespace Tests
 
         public static void Close(Form1 f)
         {
+            // Hidden, not disposed: the button colour threads Form1 starts still paint for some seconds.
             Get<NotifyIcon>(f, "notifyIcon1").Visible = false;
-            f.Dispose();
+            foreach (string timer in new[] { "timer1", "timer2", "timer3" })
+                Get<System.Windows.Forms.Timer>(f, timer).Enabled = false;
+            f.Hide();
             Application.DoEvents();
         }
 
@@ -215,14 +220,16 @@ namespace Tests
             listener.Close();
         }
 
-        // A picture of that size, one colour, in PNG.
-        public static byte[] Picture(int width, int height, System.Drawing.Color color)
+        // A PNG picture of that size in random colours, so it keeps about 3 bytes a pixel.
+        public static byte[] Picture(int width, int height)
         {
+            Random r = new Random(width * 7919 + height);
             using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(width, height))
             using (MemoryStream m = new MemoryStream())
             {
-                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
-                    g.Clear(color);
+                for (int x = 0; x < width; x++)
+                    for (int y = 0; y < height; y++)
+                        b.SetPixel(x, y, System.Drawing.Color.FromArgb(r.Next(256), r.Next(256), r.Next(256)));
                 b.Save(m, System.Drawing.Imaging.ImageFormat.Png);
                 return m.ToArray();
             }
