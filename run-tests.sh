@@ -14,4 +14,7 @@ set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" sh -c "openbox >/dev/null 2>&1 & sleep 1; mono xunit.console.exe Tests.dll -noshadow -appdomains denied" | tee "$temp/out.txt"
 rc=${PIPESTATUS[0]}
 awk '/Total:/ {gsub(",",""); t=$3; e=$5; f=$7} END {print "xunit: " t-e-f " passed, " e+f " failed"}' "$temp/out.txt"
-exit $rc
+# Mono 6.8 at times aborts while it shuts down after the summary (an assertion on ThreadAbortException);
+# the run is judged by the summary then.
+[ "$rc" = 0 ] || echo "runner exit status $rc"
+grep -Eq "Total: [1-9][0-9]*, Errors: 0, Failed: 0" "$temp/out.txt"

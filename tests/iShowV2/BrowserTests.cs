@@ -8,7 +8,6 @@ using Xunit;
 namespace Tests
 {
     // Jobs 2, 3, 8, 9 and 11: pages served from 127.0.0.1, loaded in Form1's browser.
-    [Collection("ui")]
     public class BrowserTests
     {
         static ListBox View(Form1 f)

@@ -8,7 +8,6 @@ using Xunit;
 namespace Tests
 {
     // The dialogs Form1 opens (jobs 1, 3, 5 and 6), each driven as Form1 drives it.
-    [Collection("ui")]
     public class DialogTests
     {
         // Runs the steps on the dialog once its ShowDialog loop is running, outside the watcher's tick.

@@ -8,7 +8,6 @@ using Xunit;
 namespace Tests
 {
     // The page model and parser (Dot) that the download task (job 6) and the page summary (job 2) rest on.
-    [Collection("ui")]
     public class DotTests
     {
         const string Pictures = "<html><head><title>Gallery</title></head><body>"

@@ -9,7 +9,6 @@ using Xunit;
 namespace Tests
 {
     // Jobs 6 and 7: the download task and the quick start, from the URL box to the result folder.
-    [Collection("ui")]
     public class DownloadTests
     {
         static Site Pages(Form1 f)

@@ -9,7 +9,6 @@ using Xunit;
 namespace Tests
 {
     // Jobs 1, 4, 5 and 12: the start, the presets, the settings menus, the URL box and the skins.
-    [Collection("ui")]
     public class StartTests
     {
         static List<string> Items(Form1 f, string menu)

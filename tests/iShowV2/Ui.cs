@@ -161,21 +161,6 @@ namespace Tests
         }
     }
 
-    // Every test class runs in this one collection; at its end the button colour threads that each
-    // Form1 starts (about eight seconds long) are let finish before the runner exits.
-    [Xunit.CollectionDefinition("ui")]
-    public class UiCollection : Xunit.ICollectionFixture<Quiet>
-    {
-    }
-
-    public class Quiet : IDisposable
-    {
-        public void Dispose()
-        {
-            Thread.Sleep(8000);
-        }
-    }
-
     // Pages served from 127.0.0.1 for the browser and the downloader.
     public class Site : IDisposable
     {

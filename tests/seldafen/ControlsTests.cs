@@ -12,7 +12,6 @@ using Xunit;
 namespace Tests
 {
     // Jobs 15 to 19: the seldafen controls on a real window under Xvfb.
-    [Collection("ui")]
     public class ControlsTests
     {
         static void Call(Control c, string name, EventArgs e)
