@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Mono.WebBrowser;
@@ -24,6 +25,7 @@ namespace Mono.WebKit
         private readonly List<string> history = new List<string>();
         private int current = -1;
         private string pending;
+        private bool enabled = true;
         public static readonly string Cache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "InternetCache");
 
         public event NodeEventHandler KeyDown, KeyPress, KeyUp, MouseClick, MouseDoubleClick, MouseDown, MouseEnter, MouseLeave, MouseMove, MouseUp;
@@ -198,7 +200,19 @@ namespace Mono.WebKit
         }
 
         public void Home() { Go("about:blank"); }
-        public void Reload() { if (current >= 0) Open(history[current]); }
+        // Mono's control calls Refresh when its enabled state flips (a modal dialog opens or closes);
+        // that is a repaint, not a reload: the page stays as it is and is marked ready again. Only a
+        // reload with the state unchanged loads the page.
+        public void Reload()
+        {
+            if (host.Enabled != enabled)
+            {
+                enabled = host.Enabled;
+                typeof(System.Windows.Forms.WebBrowserBase).GetField("documentReady", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(host, document != null);
+            }
+            else if (current >= 0)
+                Open(history[current]);
+        }
         public void Reload(ReloadOption option) { Reload(); }
         public void Go(string url, LoadFlags flags) { Go(url); }
         public bool CanGoBack => current > 0;

@@ -43,6 +43,36 @@ namespace Tests
         }
 
         [Fact]
+        public void BackForwardRefreshAndTheSearchAndWallpaperPages()
+        {
+            using (Site site = new Site())
+            {
+                string search = site.Add("baidu/s", "<title>s</title>");
+                string zol = site.Add("zol/index.html", "<title>zol</title><a href=\"" + site.Root + "bizhi/1.html\">1</a><a href=\"other.html\">o</a><a href=\"" + site.Root + "news.html\">n</a>");
+                Form1 f = Ui.Start();
+                WebBrowser web = Ui.Get<WebBrowser>(f, "webBrowser1");
+                Ui.Browse(f, search + "?word=sea");
+                Ui.Get<ToolStripTextBox>(f, "toolStripTextBox31").Text = "3";
+                Ui.Click(f, "toolStripMenuItem6");
+                Assert.Equal(new[] { "pn=30", "pn=15", "pn=0" }, f.List0.Select(u => u.Url.Query.Split('&').Last()));
+                f.List0.Clear();
+                Ui.Browse(f, zol);
+                Ui.Click(f, "toolStripMenuItem13");
+                Assert.Equal(site.Root + "bizhi/1.html", f.List0.Single().Url.AbsoluteUri);
+
+                Ui.Click(f, "toolStripButton1");
+                Ui.Assert(Ui.Until(() => web.Document != null && web.Document.Url.AbsolutePath == "/baidu/s"), "back");
+                Ui.Click(f, "toolStripMenuItem13");
+                Assert.Equal("请检查是否已经打开中关村壁纸页.", Ui.Messages.Last());
+                Ui.Click(f, "toolStripButton2");
+                Ui.Assert(Ui.Until(() => web.Document != null && web.Document.Url.AbsoluteUri == zol), "forward");
+                Ui.Click(f, "toolStripButton3");
+                Ui.Assert(Ui.Until(() => web.ReadyState == WebBrowserReadyState.Complete && web.Document != null && web.Document.Url.AbsoluteUri == zol), "refresh");
+                Ui.Close(f);
+            }
+        }
+
+        [Fact]
         public void NextPagesAreFollowedUntilTheLast()
         {
             using (Site site = new Site())
@@ -114,6 +144,8 @@ namespace Tests
                 Ui.Click(f, "toolStripMenuItem16");
                 Ui.Assert(Ui.Until(() => Ui.Messages.Contains("保存成功!")), "the saved picture");
                 Assert.Single(Directory.GetFiles(target, "WebShot *.jpg"));
+                Ui.Click(f, "toolStripMenuItem15");
+                Assert.StartsWith("对应的HTML代码:\r\n<img src=\"big.png\"", Ui.Text(f));
                 Ui.Close(f);
             }
         }
