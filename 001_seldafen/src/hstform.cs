@@ -906,7 +906,6 @@ using System.Drawing.Drawing2D;
     protected override void OnMouseMove(MouseEventArgs e)
     {
       Point mouseMovePos = new Point(e.X, e.Y);
-      m_mousePos = new Point(e.X, e.Y); // ** refresh current mouse position
       if (m_isMouseDown)
       {
         if (IsMouseInTitleBar || m_isMouseMoving)
@@ -948,6 +947,7 @@ using System.Drawing.Drawing2D;
       }
       else
       {
+        m_mousePos = new Point(e.X, e.Y); // ** refresh current mouse position
         if (IsMouseInResizeArea && IsResizable)
           Cursor = Cursors.SizeNWSE;
         else

@@ -79,6 +79,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosingDuringATaskAsksFirstAndAnErrorEndsTheTask()
+        {
+            Form1 f = Ui.Start();
+            f.PageOrImg = 1;
+            FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Ui.Answers.Enqueue(DialogResult.No);
+            Ui.Call(f, "Form1_FormClosing", null, closing);
+            Assert.True(closing.Cancel);
+            Assert.Equal("有下载任务正在进行,真的要退出吗?", Ui.Messages.Last());
+            f.Error("E1");
+            Assert.Equal(3, f.PageOrImg);
+            Assert.StartsWith("下载被迫退出!\r\n错误码: E1", Ui.Text(f));
+            closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Ui.Call(f, "Form1_FormClosing", null, closing);
+            Assert.False(closing.Cancel);
+            Ui.Close(f);
+        }
+
+        [Fact]
         public void EffectCropsTheRegionOfTallAndWidePictures()
         {
             Form1 f = Ui.Start();

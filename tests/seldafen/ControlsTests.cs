@@ -75,7 +75,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SizeRulesKeepRegionAndTitleHeight()
+        public void DragResizesAndSizeRulesKeepRegionAndTitleHeight()
         {
             hstform f = ShownForm();
             f.Size = new Size(320, 240);
@@ -84,6 +84,13 @@ namespace Tests
             f.Size = new Size(90, 240);
             Assert.Equal(320f, f.Region.GetBounds(g).Width);
             g.Dispose();
+            f.Size = new Size(320, 240);
+            Call(f, "OnMouseDown", Left(150, 150));
+            Call(f, "OnMouseMove", Left(190, 170));
+            Assert.Equal(new Size(360, 260), f.Size);
+            Call(f, "OnMouseMove", Left(100, 170));
+            Assert.Equal(new Size(270, 260), f.Size);
+            Call(f, "OnMouseUp", Left(100, 170));
             f.TitleHeight = 16;
             Assert.Equal(30, f.TitleHeight);
             f.TitleHeight = 17;
