@@ -22,7 +22,7 @@ namespace iShow_V2
         public TextBox textBox2 = new TextBox();
         public hstcheckbox checkBox1 = new hstcheckbox();
         public Label label1 = new Label();
-        public hstbutton button4 = new hstbutton();
+        private hstbutton button4 = new hstbutton();
         private hstbutton button1 = new hstbutton();
         private hstbutton button2 = new hstbutton();
         private hstbutton button3 = new hstbutton();

@@ -133,6 +133,10 @@ namespace Tests
                 FlowLayoutPanel thumbs = Ui.Get<FlowLayoutPanel>(f, "flowLayoutPanel1");
                 Assert.Single(thumbs.Controls);
                 Assert.Equal("1张图片", Ui.Get<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text);
+                thumbs.Controls[0].GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(thumbs.Controls[0], new object[] { EventArgs.Empty });
+                Preview preview = Application.OpenForms.OfType<Preview>().Single();
+                Assert.Equal(new System.Drawing.Size(120, 100), preview.pictureBox1.Image.Size);
+                preview.Hide();
                 Ui.Click(f, "toolStripMenuItem17");
                 string saved = Path.Combine(target, "缓存任务：1");
                 Ui.Assert(Ui.Until(() => Directory.Exists(saved) && Directory.GetFiles(saved).Length == 1), "the cache task");
