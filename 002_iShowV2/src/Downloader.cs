@@ -42,6 +42,7 @@ namespace iShow_V2
         public int Position = 0, Finished = 0;
         private bool L = false;
         public int AliveThreadAmount = 0;
+        public int PicsStarted = 0;//图片阶段已开始
         private Object locker = new Object();
         public List<iPic> ListPicToDownload = new List<iPic>();
         public Downloader(List<iUrl> List0, Settings sts_Temp)

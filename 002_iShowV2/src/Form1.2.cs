@@ -498,6 +498,9 @@ namespace iShow_V2
         }
         public void StartDownPics()
         {
+            // pageFinished and timer1's fallback in OutputStatus can both call this; only the first call
+            // starts the pictures, so none is fetched twice.
+            if (Interlocked.Increment(ref Dl.PicsStarted) != 1) return;
             // Clean runs before the image list is rebuilt from every page's ListPic, so the
             // page-phase state is reset before image threads are added.
             Dl.Clean();
