@@ -135,7 +135,7 @@ namespace Mono.WebKit
             }
             set => throw No();
         }
-        public IElementCollection Links => Wrap(Tags("a", "area").Cast<Element>().Where(e => e.HasAttribute("href")).Select(e => e.HtmlNode));
+        public IElementCollection Links => Wrap(Html.DocumentNode.Descendants().Where(n => (n.Name == "a" || n.Name == "area") && n.Attributes.Contains("href")));
         public IElementCollection Images => Tags("img");
         public IElementCollection Forms => Tags("form");
         public IElementCollection Anchors => Tags("a");
