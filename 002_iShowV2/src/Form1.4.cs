@@ -164,10 +164,9 @@ namespace iShow_V2
                         }
                 }
                 while (tf);
-                UpdatePagesBox();
-                // The box was just rebuilt from List0, so the new value is forced back to checked.
-                // Otherwise the pending uncheck would land on whatever item now sits at this
-                // index.
+                // The box is rebuilt from List0 once this check has been applied. The new value is
+                // forced back to checked, so the row keeps its check until it is gone.
+                BeginInvoke(new MethodInvoker(UpdatePagesBox));
                 e.NewValue = CheckState.Checked;
             }
         }
@@ -309,11 +308,14 @@ namespace iShow_V2
                         }
                     }
                 } while (temp);
-                checkedListBox2.Items.Clear();
-                foreach (iUrl iU in ListSearchingiUrl)
-                    checkedListBox2.Items.Add(iU.文字, false);
-                // The list was rebuilt, so the check is cancelled to keep it from applying to a
-                // different item at this index.
+                // The list is rebuilt once this check has been applied. The check is cancelled, so
+                // the clicked row stays unchecked until it is gone.
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    checkedListBox2.Items.Clear();
+                    foreach (iUrl iU in ListSearchingiUrl)
+                        checkedListBox2.Items.Add(iU.文字, false);
+                }));
                 e.NewValue = CheckState.Unchecked;
             }
         }

@@ -254,8 +254,7 @@ namespace iShow_V2
                     // do not collide. With Amount 10 and Number 7, the second picture is saved as
                     // "iShowFX 3 No.2" plus its extension.
                     PicCache[i].CopyTo(AutoPath + "\\iShowFX " + (ClickAmount - ClickNumber).ToString() + " No." + (i+1).ToString() + PicCache[i].Extension);
-                    // HarvestCount is never reset in the code shown here, so it keeps adding up
-                    // over all rounds of a run.
+                    // HarvestCount counts the pictures of all rounds of one run.
                     HarvestCount++;
                 }
                 catch { }
@@ -371,6 +370,8 @@ namespace iShow_V2
             StartNavigating = false;
             TopMost = true;
             Clicking = true;
+            WaitTime = 0;
+            HarvestCount = 0;
 
             Settings s = GetSettings(Application.StartupPath + "\\Default.xml");
             // AutoPath is replaced by the numbered task folder a few lines below, in the same way

@@ -201,14 +201,16 @@ namespace Mono.WebKit
 
         public void Home() { Go("about:blank"); }
         // Mono's control calls Refresh when its enabled state flips (a modal dialog opens or closes);
-        // that is a repaint, not a reload: the page stays as it is and is marked ready again. Only a
-        // reload with the state unchanged loads the page.
+        // that is a repaint, not a reload: the page stays as it is and is marked ready again, and the
+        // control's document, which Refresh dropped, is read once so that DocumentTitle has it again.
+        // Only a reload with the state unchanged loads the page.
         public void Reload()
         {
             if (host.Enabled != enabled)
             {
                 enabled = host.Enabled;
                 typeof(System.Windows.Forms.WebBrowserBase).GetField("documentReady", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(host, document != null);
+                _ = ((System.Windows.Forms.WebBrowser)host).Document;
             }
             else if (current >= 0)
                 Open(history[current]);

@@ -110,9 +110,10 @@ namespace Tests
                 Ui.Assert(Ui.Until(() => found.Items.Count > 0), "the probe");
                 Assert.Equal(new[] { "第一组", "第二组" }, found.Items.Cast<string>());
                 Assert.True(Ui.Get<ToolStripMenuItem>(f, "当前页ToolStripMenuItem").Enabled);
-                found.SetItemChecked(0, true);
-                Assert.Equal(site.Root + "show/1.html", f.List0.Single().Url.AbsoluteUri);
-                Assert.Equal(new[] { "第二组" }, found.Items.Cast<string>());
+                found.SetItemChecked(1, true);
+                Assert.Equal(site.Root + "show/2.html", f.List0.Single().Url.AbsoluteUri);
+                Application.DoEvents();
+                Assert.Equal(new[] { "第一组" }, found.Items.Cast<string>());
                 Ui.Close(f);
                 Ui.Clean();
             }

@@ -79,11 +79,17 @@ namespace Tests
         [Fact]
         public void TypedAddressesAreAddedLineByLine()
         {
-            Form1 f = Ui.Start();
-            Steps(d => { ((F_ManualAddPages)d).textBox1.Lines = new[] { "http://127.0.0.1/a.html", "", "not an address", " http://127.0.0.1/b.html " }; Ui.Press(d, "确定"); });
-            Ui.Click(f, "手动输入网址ToolStripMenuItem");
-            Assert.Equal(new[] { "http://127.0.0.1/a.html", "http://127.0.0.1/b.html" }, f.List0.Select(u => u.Url.AbsoluteUri));
-            Ui.Close(f);
+            using (Site site = new Site())
+            {
+                Form1 f = Ui.Start();
+                Ui.Browse(f, site.Add("shown.html", "<title>打开的页面</title>"));
+                Steps(d => { ((F_ManualAddPages)d).textBox1.Lines = new[] { "http://127.0.0.1/a.html", "", "not an address", " http://127.0.0.1/b.html " }; Ui.Press(d, "确定"); });
+                Ui.Click(f, "手动输入网址ToolStripMenuItem");
+                Assert.Equal(new[] { "http://127.0.0.1/a.html", "http://127.0.0.1/b.html" }, f.List0.Select(u => u.Url.AbsoluteUri));
+                // The page under the dialog keeps its title, which 下载 suggests as the task name.
+                Assert.Equal("打开的页面", Ui.Get<WebBrowser>(f, "webBrowser1").DocumentTitle);
+                Ui.Close(f);
+            }
         }
     }
 }

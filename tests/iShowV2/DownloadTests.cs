@@ -42,6 +42,9 @@ namespace Tests
                 Ui.Get<ToolStripTextBox>(f, "toolStripTextBox26").Text = "<ImgAlt>";
                 Ui.Get<ToolStripTextBox>(f, "toolStripTextBox16").Text = "60";
                 Ui.Get<ToolStripTextBox>(f, "toolStripTextBox17").Text = "30";
+                Ui.Get<ToolStripMenuItem>(f, "完成后自动关机ToolStripMenuItem").Checked = true;
+                string shutdown = Path.Combine(Ui.Here, "cmd.log");
+                File.Delete(shutdown);
                 Ui.OnDialog = d => { ((F_VerifySettings)d).textBox1.Text = "任务"; Ui.Press(d, "开始下载"); };
                 Ui.Click(f, "toolStripButton5");
                 Ui.Assert(Ui.Until(() => f.PageOrImg == 3, 30), "the task");
@@ -55,6 +58,8 @@ namespace Tests
                 Ui.Assert(Ui.Until(() => !Ui.Get<System.Windows.Forms.Timer>(f, "timer1").Enabled), "the end of the status");
                 Assert.Contains("任务结束", Ui.Get<NotifyIcon>(f, "notifyIcon1").Text);
                 Assert.Equal(100, Ui.Get<seldafen.hstprogressbar>(f, "hstprogressbar1").Value);
+                // The shutdown command went to the command shell (stubs/cmd), which logs it.
+                Ui.Assert(Ui.Until(() => File.Exists(shutdown) && File.ReadAllText(shutdown).Contains(" shutdown -s -t 30")), "the shutdown command");
             }
             Ui.Close(f);
         }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using iShow_V2;
 using Xunit;
@@ -35,43 +38,77 @@ namespace Tests
         [Fact]
         public void ChoicesReachLaunchAndTheRunEndsByHandOrByTimeout()
         {
-            string target = Ui.NewFolder();
-            Ui.Clean();
-            Form1 f = Ui.Start(target);
-            int before = Ui.Messages.Count;
-            bool refused = false;
-            Ui.OnDialog = d => d.BeginInvoke(new MethodInvoker(() =>
+            using (Site site = new Site())
             {
-                Ui.Press(d, "启动");
-                refused = Ui.Messages.Contains("请先记录至少一次点击.");
-                F_SmartClick sc = (F_SmartClick)d;
-                Ui.Press(d, "记录点击");
-                sc.Record(new Point(5, 5));
-                sc.textBox1.Text = "3";
-                sc.textBox2.Text = "20";
-                sc.checkBox1.Checked = true;
-                Ui.Press(d, "启动");
-            }));
-            Ui.Answers.Enqueue(DialogResult.Yes);
-            Ui.Click(f, "smartClickToolStripMenuItem");
-            Assert.True(refused);
-            Assert.Equal(new object[] { 3, 3, 20, true, true }, new object[] { f.ClickAmount, f.ClickNumber, f.WaitMax, f.NeedEffected, f.Clicking });
-            Assert.True(Directory.Exists(Path.Combine(target, "SmartClick任务：1")));
-            Assert.Equal("结束SmartClick", Ui.Get<ToolStripButton>(f, "toolStripButton18").Text);
-            Assert.True(Ui.Get<seldafen.hstbutton>(f, "hstbutton1").Visible);
+                string first = site.Add("first.html", "<title>first</title><a href=\"one.html\">go</a>");
+                site.Add("one.html", "<title>one</title><img src=\"a.png\">");
+                string second = site.Add("second.html", "<title>second</title><a href=\"two.html\">go</a>");
+                site.Add("two.html", "<title>two</title><img src=\"b.png\"><img src=\"c.png\">");
+                foreach (string picture in new[] { "a.png", "b.png", "c.png" })
+                    site.Add(picture, Site.Picture(40 + picture[0], 30));
+                string target = Ui.NewFolder();
+                Ui.Clean();
+                Form1 f = Ui.Start(target);
+                f.Location = new Point(0, 0);
+                f.Activate();
+                WebBrowser web = Ui.Get<WebBrowser>(f, "webBrowser1");
+                Ui.Browse(f, first);
+                ListBox view = (ListBox)web.Controls[0];
+                Rectangle row = view.GetItemRectangle(1);
+                Point link = view.PointToScreen(new Point(row.X + 20, row.Y + row.Height / 2));
+                // Records the click on the link, then starts with that loop count and wait limit.
+                Action<F_SmartClick, string, string> start = (sc, amount, wait) =>
+                {
+                    Ui.Press(sc, "记录点击");
+                    // As a user's would, the recorded click comes a while after 记录点击.
+                    Thread.Sleep(600);
+                    sc.Record(link);
+                    sc.textBox1.Text = amount;
+                    sc.textBox2.Text = wait;
+                    Ui.Press(sc, "启动");
+                };
+                bool refused = false;
+                Ui.OnDialog = d => d.BeginInvoke(new MethodInvoker(() =>
+                {
+                    Ui.Press(d, "启动");
+                    refused = Ui.Messages.Contains("请先记录至少一次点击.");
+                    ((F_SmartClick)d).checkBox1.Checked = true;
+                    start((F_SmartClick)d, "3", "20");
+                }));
+                Ui.Answers.Enqueue(DialogResult.Yes);
+                Ui.Click(f, "smartClickToolStripMenuItem");
+                Assert.True(refused);
+                Assert.Equal(new object[] { 3, 3, 20, true, true }, new object[] { f.ClickAmount, f.ClickNumber, f.WaitMax, f.NeedEffected, f.Clicking });
+                Assert.True(Directory.Exists(Path.Combine(target, "SmartClick任务：1")));
+                Assert.Equal("结束SmartClick", Ui.Get<ToolStripButton>(f, "toolStripButton18").Text);
+                Assert.True(Ui.Get<seldafen.hstbutton>(f, "hstbutton1").Visible);
+                Ui.Assert(Ui.Until(() => f.HarvestCount == 1), "the first run's picture");
 
-            Ui.Get<seldafen.hstbutton>(f, "hstbutton1").PerformClick();
-            Assert.StartsWith("手动结束。", Ui.Text(f));
-            Assert.False(f.Clicking);
-            Assert.Equal("快速开始", Ui.Get<ToolStripButton>(f, "toolStripButton18").Text);
-            Assert.False(Ui.Get<seldafen.hstbutton>(f, "hstbutton1").Visible);
+                Ui.Get<seldafen.hstbutton>(f, "hstbutton1").PerformClick();
+                Assert.StartsWith("手动结束。", Ui.Text(f));
+                Assert.False(f.Clicking);
+                Assert.Equal("快速开始", Ui.Get<ToolStripButton>(f, "toolStripButton18").Text);
+                Assert.False(Ui.Get<seldafen.hstbutton>(f, "hstbutton1").Visible);
 
-            f.WaitMax = 1;
-            f.WaitTime = 1;
-            Ui.Call(f, "timer3_Tick", null, EventArgs.Empty);
-            Assert.StartsWith("SmartClick自动退出，原因：网页加载超时", Ui.Text(f));
-            Ui.Close(f);
-            Ui.Clean();
+                f.WaitMax = 1;
+                f.WaitTime = 1;
+                Ui.Call(f, "timer3_Tick", null, EventArgs.Empty);
+                Assert.StartsWith("SmartClick自动退出，原因：网页加载超时", Ui.Text(f));
+
+                // A second run after the timeout replays its click, harvests the page it opens and
+                // counts only its own pictures; its last click opens nothing, so it ends by timeout.
+                Ui.Browse(f, second);
+                List<string> shown = new List<string>();
+                Ui.Get<TextBox>(f, "textBox1").TextChanged += delegate { shown.Add(Ui.Text(f)); };
+                Ui.OnDialog = d => d.BeginInvoke(new MethodInvoker(() => start((F_SmartClick)d, "1", "2")));
+                Ui.Answers.Enqueue(DialogResult.Yes);
+                Ui.Click(f, "smartClickToolStripMenuItem");
+                Ui.Assert(Ui.Until(() => !f.Clicking, 15), "the end of the second run");
+                Assert.StartsWith("SmartClick自动退出，原因：网页加载超时\r\n\r\n收获的图片数：2张", shown.Last(m => m.StartsWith("SmartClick自动退出")));
+                Assert.Equal(2, Directory.GetFiles(Path.Combine(target, "SmartClick任务：2")).Length);
+                Ui.Close(f);
+                Ui.Clean();
+            }
         }
     }
 }

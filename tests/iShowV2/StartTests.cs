@@ -68,6 +68,8 @@ namespace Tests
             Ui.Get<ToolStripTextBox>(f, "toolStripTextBox3").Text = "2";
             Ui.Get<ToolStripMenuItem>(f, "开启深度分析ToolStripMenuItem").Checked = true;
             Ui.Get<ToolStripTextBox>(f, "toolStripTextBox12").Text = "wall;paper";
+            Ui.Click(f, "居中ToolStripMenuItem");
+            Ui.Click(f, "上部或左部ToolStripMenuItem");
             Ui.Click(f, "设置为默认ToolStripMenuItem");
             Assert.Equal("设置成功!", Ui.Messages.Last());
             Ui.Close(f);
@@ -77,6 +79,7 @@ namespace Tests
             Assert.Equal("2", Ui.Get<ToolStripTextBox>(f, "toolStripTextBox3").Text);
             Assert.Equal("wall;paper", Ui.Get<ToolStripTextBox>(f, "toolStripTextBox12").Text);
             Assert.True(Ui.Get<ToolStripMenuItem>(f, "开启深度分析ToolStripMenuItem").Checked);
+            Assert.Equal(new[] { true, false, false }, new[] { "上部或左部ToolStripMenuItem", "居中ToolStripMenuItem", "下部或右部ToolStripMenuItem" }.Select(i => Ui.Get<ToolStripMenuItem>(f, i).Checked));
             Ui.Close(f);
             Ui.Clean();
         }
@@ -85,16 +88,41 @@ namespace Tests
         public void SkinSwitchKeepsOneItemCheckedAndRecolours()
         {
             Form1 f = Ui.Start();
+            ToolbarClearOfTheGauge(f, 1280, 980, 1180, 1180);
             ToolStripMenuItem blue = Ui.Get<ToolStripMenuItem>(f, "蓝色ToolStripMenuItem");
             ToolStripMenuItem green = Ui.Get<ToolStripMenuItem>(f, "自然绿ToolStripMenuItem");
             blue.PerformClick();
             Assert.True(blue.Checked && !green.Checked);
             Assert.Equal(Color.DodgerBlue, Ui.Get<StatusChart>(f, "statusChart1").BackColor);
+            ToolbarClearOfTheGauge(f);
             green.PerformClick();
             Assert.True(green.Checked && !blue.Checked);
             Assert.Equal(Color.YellowGreen, Ui.Get<StatusChart>(f, "statusChart1").BackColor);
             Assert.Equal(Color.OliveDrab, Ui.Get<seldafen.hstprogressbar>(f, "hstprogressbar1").BorderColor);
+            ToolbarClearOfTheGauge(f, 1280, 980, 1180);
             Ui.Close(f);
+        }
+
+        // At the window's size, then after resizing it to each width: every item of the first
+        // toolbar is shown and ends left of the speed gauge.
+        static void ToolbarClearOfTheGauge(Form1 f, params int[] widths)
+        {
+            for (int i = -1; i < widths.Length; i++)
+            {
+                if (i >= 0)
+                {
+                    f.Width = widths[i] - 1;
+                    f.Width = widths[i];
+                }
+                Application.DoEvents();
+                ToolStrip bar = Ui.Get<ToolStrip>(f, "toolStrip1");
+                int gauge = Ui.Get<StatusChart>(f, "statusChart1").Left;
+                foreach (ToolStripItem item in bar.Items)
+                {
+                    Assert.False(item.IsOnOverflow, item.Text);
+                    Assert.True(f.PointToClient(bar.PointToScreen(new Point(item.Bounds.Right, 0))).X <= gauge, item.Text + " at " + f.Width);
+                }
+            }
         }
 
         [Fact]
@@ -112,9 +140,10 @@ namespace Tests
             Ui.Click(f, "toolStripButton16");
             CheckedListBox box = Ui.Get<CheckedListBox>(f, "checkedListBox1");
             Assert.Equal(6, box.CheckedItems.Count);
-            box.SetItemChecked(0, false);
+            box.SetItemChecked(5, false);
             Assert.Equal(4, f.List0.Count);
-            Assert.DoesNotContain(f.List0, u => u.Url.AbsoluteUri.EndsWith("p007.html"));
+            Assert.DoesNotContain(f.List0, u => u.Url.AbsoluteUri.EndsWith("p011.html"));
+            Application.DoEvents();
             Assert.Equal(4, box.CheckedItems.Count);
 
             Ui.Get<ToolStripComboBox>(f, "toolStripComboBox1").Text = "http://127.0.0.1/p.html";
