@@ -13,6 +13,18 @@ namespace Tests
     // Job 10: SmartClick records clicks, replays them on the real display and ends by hand or by timeout.
     public class SmartClickTests
     {
+        // Opens the page in the window at the screen's corner and gives the screen point of its
+        // first row after the title: the page's first link.
+        static Point FirstLink(Form1 f, string page)
+        {
+            f.Location = new Point(0, 0);
+            f.Activate();
+            Ui.Browse(f, page);
+            ListBox view = (ListBox)Ui.Get<WebBrowser>(f, "webBrowser1").Controls[0];
+            Rectangle row = view.GetItemRectangle(1);
+            return view.PointToScreen(new Point(row.X + 20, row.Y + row.Height / 2));
+        }
+
         [Fact]
         public void ReplayedClickOnALinkLoadsIt()
         {
@@ -21,14 +33,9 @@ namespace Tests
                 string page = site.Add("start.html", "<title>start</title><a href=\"target.html\">go</a>");
                 site.Add("target.html", "<title>target</title>");
                 Form1 f = Ui.Start();
-                f.Location = new Point(0, 0);
-                f.Activate();
-                Ui.Browse(f, page);
                 WebBrowser web = Ui.Get<WebBrowser>(f, "webBrowser1");
-                ListBox view = (ListBox)web.Controls[0];
-                Rectangle row = view.GetItemRectangle(1);
                 iEvent clicks = new iEvent();
-                clicks.Add(view.PointToScreen(new Point(row.X + 20, row.Y + row.Height / 2)), 0);
+                clicks.Add(FirstLink(f, page), 0);
                 clicks.Perform();
                 Ui.Assert(Ui.Until(() => web.Document != null && web.Document.Url.AbsoluteUri == site.Root + "target.html"), "the clicked link");
                 Ui.Close(f);
@@ -49,13 +56,7 @@ namespace Tests
                 string target = Ui.NewFolder();
                 Ui.Clean();
                 Form1 f = Ui.Start(target);
-                f.Location = new Point(0, 0);
-                f.Activate();
-                WebBrowser web = Ui.Get<WebBrowser>(f, "webBrowser1");
-                Ui.Browse(f, first);
-                ListBox view = (ListBox)web.Controls[0];
-                Rectangle row = view.GetItemRectangle(1);
-                Point link = view.PointToScreen(new Point(row.X + 20, row.Y + row.Height / 2));
+                Point link = FirstLink(f, first);
                 // Records the click on the link, then starts with that loop count and wait limit.
                 Action<F_SmartClick, string, string> start = (sc, amount, wait) =>
                 {
