@@ -535,7 +535,7 @@ namespace iShow_V2
 
         private void 退出程序ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            this.Close();
         }
 
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)

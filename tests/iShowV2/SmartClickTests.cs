@@ -90,6 +90,9 @@ namespace Tests
                 Assert.False(f.Clicking);
                 Assert.Equal("快速开始", Ui.Get<ToolStripButton>(f, "toolStripButton18").Text);
                 Assert.False(Ui.Get<seldafen.hstbutton>(f, "hstbutton1").Visible);
+                // The second toolbar's items grew and shrank back; 帮助中心 stays on it at its right end.
+                ToolStripItem help = Ui.Get<ToolStripItem>(f, "toolStripButton23");
+                Assert.True(help.Placement == ToolStripItemPlacement.Main && help.Bounds.Left >= Ui.Get<ToolStripItem>(f, "toolStripButton21").Bounds.Right);
 
                 f.WaitMax = 1;
                 f.WaitTime = 1;

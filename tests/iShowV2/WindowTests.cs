@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -35,7 +36,13 @@ namespace Tests
             Assert.StartsWith("iShow的设置主要分为两部分", Ui.Messages.Last());
             Ui.Click(f, "toolStripMenuItem10");
             Assert.StartsWith("\"添\"加网址", Ui.Messages.Last());
-            Ui.Close(f);
+
+            // 退出程序 closes the window, which deletes the folders queued in DirecToDel.
+            string left = Ui.NewFolder();
+            File.WriteAllText(Path.Combine(left, "a.png"), "");
+            f.DirecToDel.Add(left);
+            Ui.Click(f, "退出程序ToolStripMenuItem");
+            Assert.False(Directory.Exists(left));
         }
     }
 }
