@@ -187,7 +187,8 @@ namespace seldafen
             // Width and height are reduced by 1 because a pen line at x=Width or y=Height falls
             // outside the client pixels. Without this the right and bottom border edges would not
             // show.
-            g.DrawPath (pen, CreateRoundRectangle (new Rectangle (this.ClientRectangle.Left,this.ClientRectangle.Top,this.ClientRectangle.Width-1,this.ClientRectangle.Height-1),m_radius));
+            using (GraphicsPath border = CreateRoundRectangle (new Rectangle (this.ClientRectangle.Left,this.ClientRectangle.Top,this.ClientRectangle.Width-1,this.ClientRectangle.Height-1),m_radius))
+                g.DrawPath (pen, border);
             // Modes are reset to Default, not to the values they had before this call.
             g.SmoothingMode=SmoothingMode.Default;
             g.InterpolationMode =System.Drawing.Drawing2D.InterpolationMode.Default;
@@ -288,6 +289,7 @@ namespace seldafen
         Pen pen = new Pen(this.ForeColor);
         if(!this.Enabled)
         {
+            pen.Dispose();
             pen = new Pen(Color.Gray);
         }
         
@@ -318,6 +320,7 @@ namespace seldafen
                 this.DrawBottomShine(pevent.Graphics);
             this.DrawString(pevent.Graphics);
             this.DrawBorder(pevent.Graphics,pen);
+            brush.Dispose();
             
     }
   }

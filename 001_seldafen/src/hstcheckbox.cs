@@ -181,6 +181,7 @@ namespace seldafen
         Pen pen = new Pen(this.ForeColor);
         if(!this.Enabled)
         {
+            pen.Dispose();
             pen = new Pen(Color.Gray);
         }
         
@@ -230,13 +231,14 @@ namespace seldafen
           // give a square at (5,5) of size 11. Padding above (Height-3)/2 gives a non-positive
           // size.
           Rectangle  rectangle = new Rectangle(2 + m_checkedRadiusPadding,2 +m_checkedRadiusPadding ,this.ClientRectangle.Height - 4- m_checkedRadiusPadding * 2 + 1,this.ClientRectangle.Height -4- m_checkedRadiusPadding* 2 + 1);
+          brush.Dispose();
           brush = new SolidBrush(m_CheckedColor);
           g.FillRectangle(brush,rectangle);
       }  
       
       upColor  = m_chUpperShineColor;
       bottomColor = Color.FromArgb(10,m_chUpperShineColor);
-		  using(LinearGradientBrush gradientBrush2 =new LinearGradientBrush(new Rectangle(2,2,this.ClientRectangle.Height - 4,(this.ClientRectangle.Height - 4)/2), upColor, upColor,LinearGradientMode.Vertical))
+		  using(LinearGradientBrush gradientBrush2 =new LinearGradientBrush(new Rectangle(2,2,this.ClientRectangle.Height - 4,(this.ClientRectangle.Height - 4)/2), upColor, bottomColor,LinearGradientMode.Vertical))
       {
           g.FillRectangle(gradientBrush2, new Rectangle(2,2,this.ClientRectangle.Height-4,(this.ClientRectangle.Height-4)/2));
       }

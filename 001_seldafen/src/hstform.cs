@@ -448,12 +448,14 @@ using System.Drawing.Drawing2D;
       g.SmoothingMode = SmoothingMode.HighQuality;
       // Width-1 and Height-1 keep the stroke inside the window, since a one-pixel pen draws on the
       // pixel right of and below each coordinate. The white line is set one pixel further in.
-      g.DrawPath(pen, CreateRoundRectangle(new Rectangle(0, 0, Width-1, Height-1), m_edgeRadius));
+      using (GraphicsPath outer = CreateRoundRectangle(new Rectangle(0, 0, Width-1, Height-1), m_edgeRadius))
+        g.DrawPath(pen, outer);
       pen.Dispose();
       pen = null;
       // 内边框
       pen = new Pen(Color.White);
-      g.DrawPath(pen, CreateRoundRectangle(new Rectangle(1, 1, Width - 3, Height - 3), m_edgeRadius));
+      using (GraphicsPath inner = CreateRoundRectangle(new Rectangle(1, 1, Width - 3, Height - 3), m_edgeRadius))
+        g.DrawPath(pen, inner);
       g.SmoothingMode = SmoothingMode.Default;
 
       pen.Dispose();
@@ -851,6 +853,9 @@ using System.Drawing.Drawing2D;
       DrawOutBorderLine(gg, pen, m_outborderLineWidth);
       DrawIcon(gg, iconBitmap);
       DrawCaption(gg, brush);
+      // A bitmap converted from Icon above is this paint's own.
+      if (iconBitmap != null && iconBitmap != m_icon)
+        iconBitmap.Dispose();
       // ** 复制显示Graphics(mem Graphics) to original screen(memb Graphic show,then can Dispose)
       e.Graphics.DrawImageUnscaled(gBitmap, 0, 0, Width, Height);
       gg.Dispose();

@@ -54,7 +54,7 @@ namespace iShow_V2
                 do
                 {
                     DirectoryName = System.Environment.TickCount.ToString() + sts_Temp.Randomer.Next(1000).ToString();
-                } while (System.IO.Directory.Exists(DirectoryName));
+                } while (System.IO.Directory.Exists(System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName));
                 System.IO.Directory.CreateDirectory(System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName);
             }
             catch (Exception e)
@@ -64,37 +64,39 @@ namespace iShow_V2
         }
         /// <summary>
         /// 这表示一个线程的任务
+        /// Whoever starts the thread counts it in AliveThreadAmount first, so the count never drops
+        /// to 0 while a started thread has yet to run.
         /// </summary>
         public void pageStart()
         {
             try
             {
-                bool Pinky = false;
                 int noob = 0;
                 int Index = 0;
                 int Growth = 0;
-                lock (locker)
-                {
-                    AliveThreadAmount++;
-                }
                 //继续分配工作，当位置等于网址数，工作下完了，当其他线程工作量没有完成，放弃加速
                 while (true)
                 {
                     lock (locker)
                     {
-                        // Position is claimed under the lock and may run past ListUrl.Count; the
-                        // indexer then throws, and the catch below retires this thread.
+                        // Position is claimed under the lock only while it is below ListUrl.Count;
+                        // once every address is claimed the thread goes to the end-of-work check.
+                        if (!(Position < ListUrl.Count)) break;
                         Index = Position++;
                     }
                     try
                     {
-                        // Addresses containing ".jpg" become picture Dots without fetching, and
-                        // skip the Finished count and the spawn and exit checks below.
+                        // Addresses containing ".jpg" become picture Dots without fetching; they
+                        // are counted as finished and skip the spawn check below.
                         if (ListUrl[Index].Url.AbsoluteUri.ToLower().Contains(".jpg"))
                         {
                             //下面开始生成Dot,分析网页，得出下一页连接，图片。
                             Dot Tmp = new Dot(ListUrl[Index], true);
-                            ListDot.Add(Tmp);
+                            lock (locker)
+                            {
+                                ListDot.Add(Tmp);
+                                Finished++;
+                            }
                             continue;
                         }
                         else
@@ -138,15 +140,13 @@ namespace iShow_V2
                         //加速
                         if ((ListUrl.Count - Position) > Settings_Current.ThreadLimit && Settings_Current.ThreadLimit > AliveThreadAmount && !L)
                         {
-                            // Pinky marks this thread as a spawner, so on exit it neither reports
-                            // completion nor restarts workers.
-                            Pinky = true;
                             L = true;
                             Growth = Min(Settings_Current.ThreadLimit - AliveThreadAmount, ListUrl.Count - Finished);
                             for (; Growth > 0; Growth--)
                             {
                                 Thread newWorker = new Thread(new ThreadStart(this.pageStart));
                                 ListThread.Add(newWorker);
+                                AliveThreadAmount++;
                                 newWorker.Start();
                             }
                             L = false;
@@ -162,15 +162,16 @@ namespace iShow_V2
                 {
                     AliveThreadAmount--;
                     //主要逻辑是：工作未完成，且当前线程是最后一个线程，再开n个线程做末尾
-                    if ((AliveThreadAmount == 0) && (Finished == ListUrl.Count) && !Pinky)
+                    if ((AliveThreadAmount == 0) && (Finished == ListUrl.Count))
                     {
                         pageFinished();
                     }
-                    else if ((AliveThreadAmount == 0) && (Finished < ListUrl.Count) && !Pinky)
+                    else if ((AliveThreadAmount == 0) && (Finished < ListUrl.Count))
                         for (int i = Min(Settings_Current.ThreadLimit ,ListUrl.Count-Finished); i > 0; i--)
                         {
                             Thread newThread = new System.Threading.Thread(new ThreadStart(pageStart));
                             ListThread.Add(newThread);
+                            AliveThreadAmount++;
                             newThread.Start();
                         }
                 }
@@ -187,10 +188,6 @@ namespace iShow_V2
             {
                 int Index = 0;
                 bool baby = false;
-                lock (locker)
-                {
-                    AliveThreadAmount++;
-                }
                 //继续分配工作，当位置等于网址数，工作下完了，当其他线程工作量没有完成，放弃加速
                 do
                 {
@@ -216,8 +213,8 @@ namespace iShow_V2
                 lock (locker)
                 {
                     AliveThreadAmount--;
-                    // The last picture thread to exit reports completion; a thread that has not
-                    // yet incremented AliveThreadAmount can make this fire early.
+                    // The last picture thread to exit reports completion; StartDownPics counts
+                    // every picture thread before it starts them.
                     if (AliveThreadAmount == 0)
                     {
                         picsFinished();

@@ -359,13 +359,13 @@ namespace iShow_V2
             // The two skin items keep each other's Checked state opposite; each change triggers
             // the other handler, which ends once the value no longer changes.
             自然绿ToolStripMenuItem.Checked = !蓝色ToolStripMenuItem.Checked;
-            ApplySkin(0);
+            ApplySkin(蓝色ToolStripMenuItem.Checked ? 0 : 1);
         }
 
         private void 自然绿ToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
         {
             蓝色ToolStripMenuItem.Checked = !自然绿ToolStripMenuItem.Checked;
-            ApplySkin(1);
+            ApplySkin(自然绿ToolStripMenuItem.Checked ? 1 : 0);
         }
 
         public void ApplySkin(int Mode)
@@ -485,6 +485,9 @@ namespace iShow_V2
             }
 
             int lenThread = Dl.ListThread.Count;
+            // The threads are counted before any of them starts, so a quick first one does not
+            // take itself for the last.
+            Dl.AliveThreadAmount = lenThread;
             for (int i = 0; i < lenThread; i++)
             {
                 // Page threads are background threads so they do not keep the process alive; image
@@ -531,6 +534,7 @@ namespace iShow_V2
             Time = 0;
             Dl.sta_KB = 0;
             int lenThread = Dl.ListThread.Count;
+            Dl.AliveThreadAmount = lenThread;
             for (int i = 0; i < lenThread; i++)
             {
                 Dl.ListThread[i].Start();
@@ -559,9 +563,10 @@ namespace iShow_V2
                         // 51200-byte file is 50.0 KB and passes only if PFKB is below 50.
                         if (myFileConfig.Length/1024.0d > Settings_.PFKB)
                         {
+                            Image img = null;
                             try
                             {
-                                Image img = Effect(myFileConfig);
+                                img = Effect(myFileConfig);
                                 // The template is lower-cased before the replacements, so
                                 // placeholders match whatever case the user typed them in; the
                                 // result is filtered once more after substitution.
@@ -587,8 +592,11 @@ namespace iShow_V2
 
                                 new Thread(new ThreadStart(ColorTheButton短)).Start();
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                // The picture is skipped; the message window lists it when the task ends.
+                                if (img != null) img.Dispose();
+                                MessageAppend += Dl.ListDot[i].ListPic[j].Url.AbsoluteUri + " " + ex.Message + "\r\n";
                             }
                         }
                         }
@@ -663,24 +671,22 @@ namespace iShow_V2
         public void LoadSettings(string filename) //载入设置
         {
             XmlSerializer xmlex = new XmlSerializer(typeof(Settings));
-            // The stream is not closed if Deserialize throws; callers of GetSettings catch the
+            // The stream is closed even if Deserialize throws; callers of GetSettings catch the
             // exception, but LoadSettings has no catch of its own.
-            FileStream fs = new FileStream(filename, FileMode.Open);
-            Settings_ = (Settings)xmlex.Deserialize(fs);
-            fs.Close();
+            using (FileStream fs = new FileStream(filename, FileMode.Open))
+                Settings_ = (Settings)xmlex.Deserialize(fs);
         }
 
         public static Settings GetSettings(string filename) //载入设置
         {
             XmlSerializer xmlex = new XmlSerializer(typeof(Settings));
-            FileStream fs = new FileStream(filename, FileMode.Open);
-            Settings tmp = (Settings)xmlex.Deserialize(fs);
-            fs.Close();
-            return tmp;
+            using (FileStream fs = new FileStream(filename, FileMode.Open))
+                return (Settings)xmlex.Deserialize(fs);
         }
 
         public void DisplaySettings(Settings SetSource) //将设置显示到表单
         {
+            pNGToolStripMenuItem.Checked = jPGToolStripMenuItem.Checked = bMPToolStripMenuItem.Checked = gIFToolStripMenuItem.Checked = false;
             foreach (string s in SetSource.PFFormat)
             {
                 if (s == ".png")
@@ -703,8 +709,8 @@ namespace iShow_V2
                     gIFToolStripMenuItem.Checked = true;
                     continue;
                 }
-                // Any extension not recognised above falls back to checking JPG. Existing checks
-                // are never cleared here, so earlier selections remain.
+                // Any extension not recognised above falls back to checking JPG. The checks of an
+                // earlier preset are cleared first, so only this one's formats stay selected.
                 jPGToolStripMenuItem.Checked = true;
             }
 

@@ -830,9 +830,9 @@ namespace iShow_V2
 		// 智能裁切函数
 		public Image Effect(FileInfo ImgSource)
 		{
-			// Loads the file through Image.FromFile, so the returned image (or the bitmap it was
-			// drawn from) still refers to the source file on disk. When a crop is drawn, S itself
-			// is not handed back to the caller.
+			// Loads the file through Image.FromFile, so an uncropped result still refers to the
+			// source file on disk. When a crop is drawn, S itself is disposed, which lets the file
+			// go, and only the new bitmap is handed back to the caller.
 			Image S = Image.FromFile(ImgSource.FullName);
 			Image D;
 			if ( (Settings_.AutoCutWidth > 0) && (Settings_.AutoCutHeight > 0) )
@@ -910,6 +910,7 @@ namespace iShow_V2
 						Graphics.FromImage(D).DrawImage(S, DstRegion, (S.Width - S.Height / (float) HWRatio), 0, S.Height / (float) HWRatio, S.Height, GraphicsUnit.Pixel);
 					}
 				}
+				S.Dispose();
 			}
 			else	// 如果没有完整的自动裁切设置,则返回原映像
 			{

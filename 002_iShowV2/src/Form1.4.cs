@@ -42,12 +42,12 @@ namespace iShow_V2
             Time += ((double)(timer1.Interval)) / 1000;
             string tt = "";
             string tdur = "";
-            // Below a minute only seconds are shown. Otherwise 125.4 s shows as 2分5秒: minutes come
-            // from the rounded value, seconds from the unrounded remainder.
+            // Below a minute only seconds are shown. Otherwise 125.4 s shows as 2分5秒: minutes and
+            // seconds both come from the rounded value, so 119.6 s shows as 2分0秒.
             if (Time < 60)
                 tdur = Math.Round(Time, 0) + "秒";
                 else
-                tdur = (int)(Math.Round(Time, 0) / 60) + "分" + (int)(Time%60) + "秒";
+                tdur = (int)(Math.Round(Time, 0) / 60) + "分" + (int)(Math.Round(Time, 0) % 60) + "秒";
             if (PageOrImg == 0)
             {
                 // The displayed thread count is capped at ThreadLimit, even if Dl reports more
@@ -77,8 +77,9 @@ namespace iShow_V2
             {
                 int alli = Dl.ListPicToDownload.Count;
                 // Remaining time is elapsed seconds per finished picture times the pictures left.
-                // For example, 30 s with 10 of 40 done gives 30/10*30 = 90 s.
-                int port = (int)(Time / (float)Dl.Finished * ((float)alli - (float)Dl.Finished));
+                // For example, 30 s with 10 of 40 done gives 30/10*30 = 90 s; before the first
+                // picture is done there is nothing to go by, and 0 is shown.
+                int port = Dl.Finished == 0 ? 0 : (int)(Time / (float)Dl.Finished * ((float)alli - (float)Dl.Finished));
                 string atduration = "";
                 if (port < 60)
                     atduration = port + "秒";
@@ -237,14 +238,14 @@ namespace iShow_V2
                    if (!Dot.ContainKeyword(ele.GetAttribute("href"), Tempt.DFKeyExclude) | Tempt.DFKeyExclude.Count <= 0)
                     {
                         //开始
-                        string uurl = ele.GetAttribute("href").Trim().ToLower();
+                        string uurl = ele.GetAttribute("href").Trim();
                         // Duplicates are detected on the lowercased, trimmed address, so links
                         // differing only in case collapse to one.
                         bool chong = false;//若有重复，判断为真
 
                         foreach(iUrl iU in ListSearchingiUrl)
                         {
-                            if (iU.Url.AbsoluteUri.ToLower().Trim() == uurl)
+                            if (iU.Url.AbsoluteUri.ToLower().Trim() == uurl.ToLower())
                             {
                                 chong = true;
                                 break;
@@ -616,14 +617,15 @@ namespace iShow_V2
 
         public void 直接存图()
         {
-                string activeEleUrl = this.webBrowser1.Document.ActiveElement.GetAttribute("src");
+                // This runs on its own thread, so the browser is read on the UI thread.
+                string activeEleUrl = (string)Invoke(new Func<string>(() => this.webBrowser1.Document.ActiveElement.GetAttribute("src")));
                 if (activeEleUrl != "")
                 {
                     try
                     {
                         // The file name is an MD5 of the resolved image address, so saving the
                         // same image twice hits the existing-file check.
-                        string tts = Downloader.calcMD5(new Uri(this.webBrowser1.Document.Url, activeEleUrl));
+                        string tts = Downloader.calcMD5(new Uri((Uri)Invoke(new Func<Uri>(() => this.webBrowser1.Document.Url)), activeEleUrl));
                         string CachePath = Settings_.TargetPath + @"\WebShot " + tts + ".jpg";
                         // An existing file is sent to the catch so the user sees the "already
                         // saved" message.

@@ -115,11 +115,13 @@ namespace iShow_V2
                     // numbering. Copies that fail are skipped without notice, and the message
                     // shows only the last count that succeeded.
                     PicCache[i].CopyTo(path + "\\iShowFX " + (i + 1).ToString() + PicCache[i].Extension);
-                    this.MessageTotal = "处理缓存图片(无特效) 完成 " + (i + 1).ToString() + " 张" + "\r\n存储目录：" + path + "\r\n(点击“打开目录”按钮)";
+                    // This runs on its own thread, so the message window and the browser are
+                    // set on the UI thread.
+                    Invoke(new MethodInvoker(delegate { this.MessageTotal = "处理缓存图片(无特效) 完成 " + (i + 1).ToString() + " 张" + "\r\n存储目录：" + path + "\r\n(点击“打开目录”按钮)"; }));
                 }
                 catch { }
             }
-            webBrowser1.Navigate(path);
+            Invoke(new MethodInvoker(delegate { webBrowser1.Navigate(path); }));
             new Thread(new ThreadStart(ColorTheButton短)).Start();
         }
 
@@ -145,11 +147,12 @@ namespace iShow_V2
                     Image neo = Effect(PicCache[i]);
 
                     neo.Save(new FileInfo(path + "\\iShowFX " + (i + 1).ToString() + PicCache[i].Extension).FullName);
-                    this.MessageTotal = "处理缓存图片(自动缩放) 完成 " + (i + 1).ToString() + " 张" + "\r\n存储目录：" + path + "\r\n(点击“打开目录”按钮)";
+                    neo.Dispose();
+                    Invoke(new MethodInvoker(delegate { this.MessageTotal = "处理缓存图片(自动缩放) 完成 " + (i + 1).ToString() + " 张" + "\r\n存储目录：" + path + "\r\n(点击“打开目录”按钮)"; }));
                 }
                 catch { }
             }
-            webBrowser1.Navigate(path);
+            Invoke(new MethodInvoker(delegate { webBrowser1.Navigate(path); }));
             new Thread(new ThreadStart(ColorTheButton短)).Start();
         }
 
@@ -158,6 +161,14 @@ namespace iShow_V2
             // The count covers every file in PicCache, including any that fail to load below and
             // get no thumbnail.
             toolStripStatusLabel1.Text = PicCache.Count.ToString() + "张图片";
+            // The old thumbnails and their pictures are let go, so the files they were read from
+            // are free again (the empty box of the designer has none).
+            foreach (PictureBox old in flowLayoutPanel1.Controls.OfType<PictureBox>().ToList())
+            {
+                if (old.Image != null)
+                    old.Image.Dispose();
+                old.Dispose();
+            }
             flowLayoutPanel1.Controls.Clear();
 
             foreach (FileInfo i in PicCache)
@@ -276,6 +287,7 @@ namespace iShow_V2
                     Image neo = Effect(PicCache[i]);
 
                     neo.Save(new FileInfo(AutoPath + "\\iShowFX " + (ClickAmount - ClickNumber).ToString() + " No." + (i + 1).ToString() + PicCache[i].Extension).FullName);
+                    neo.Dispose();
                     HarvestCount++;
                 }
                 catch { }
@@ -456,9 +468,15 @@ namespace iShow_V2
         private void StartTest()
         {
             MessageBox.Show("测试点击将要进行，请不要移动窗口或激活其它窗口。这最多需要1分钟的时间。", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            this.TopMost = true;
-            this.Text = "正在测试，请稍后。。。";
+            // This runs on its own thread: the window, the settings dialog and what it starts are
+            // left to the UI thread; the clicks and the waits stay here.
+            Invoke(new MethodInvoker(delegate
+            {
+                this.TopMost = true;
+                this.Text = "正在测试，请稍后。。。";
+            }));
             TestOK = false;
+            TestTime = 0;
             TestingAC = true;
 
             sc.iETemp.Perform();
@@ -467,9 +485,12 @@ namespace iShow_V2
             if (toolStripComboBox1.Text.ToLower().Contains("qzone"))
             {
                 sc.TestOK = true;
-                CollectSet();
-                this.Text = "测试完毕";
-                this.TopMost = false;
+                Invoke(new MethodInvoker(delegate
+                {
+                    CollectSet();
+                    this.Text = "测试完毕";
+                    this.TopMost = false;
+                }));
                 return;
             }
 
@@ -480,9 +501,12 @@ namespace iShow_V2
                     if (TestOK)
                     {
                         sc.TestOK = true;
-                        CollectSet();
-                        this.Text = "测试完毕";
-                        this.TopMost = false;
+                        Invoke(new MethodInvoker(delegate
+                        {
+                            CollectSet();
+                            this.Text = "测试完毕";
+                            this.TopMost = false;
+                        }));
                         break;
                     }
                 Thread.Sleep(1000);
@@ -490,7 +514,7 @@ namespace iShow_V2
                 if (TestTime >= 60)
                 {
                     sc.TestOK = false;
-                    CollectSet();
+                    Invoke(new MethodInvoker(CollectSet));
                     break;
                 }
             }
@@ -535,15 +559,17 @@ namespace iShow_V2
                 // Resetting WaitTime here makes the timeout in timer3_Tick count per round rather
                 // than across the whole run.
                 this.WaitTime = 0;
+                // The harvest, the status and the end touch the window, so they run on the UI
+                // thread; the waits and the clicks stay on this one.
                 if (NeedEffected)
                 {
-                    HarvestEffected();
+                    Invoke(new MethodInvoker(HarvestEffected));
                 }
                 else
                 {
-                    Harvest();
+                    Invoke(new MethodInvoker(Harvest));
                 }
-                timer3_Tick(new object(), new EventArgs());
+                Invoke(new EventHandler(timer3_Tick), new object(), new EventArgs());
                 // Every round harvests before this check, so the loop runs one harvest more than
                 // sc.Amount. With Amount 3, harvests happen at ClickNumber 3, 2, 1 and 0, with
                 // iE.Perform called three times here after the first call in Launch.
@@ -556,7 +582,20 @@ namespace iShow_V2
 
                 iE.Perform();
             }
-            QuitClicking("任务完成！");
+            Invoke(new MethodInvoker(delegate { QuitClicking("任务完成！"); }));
+        }
+
+        /// <summary>
+        /// One step of a colour sweep: the sweep threads only wait, and the colour is set on the UI
+        /// thread. Once the window is gone there is nothing left to colour.
+        /// </summary>
+        private void SetButtonColor(Color c)
+        {
+            try
+            {
+                BeginInvoke(new MethodInvoker(delegate { toolStripButton23.ForeColor = c; }));
+            }
+            catch (InvalidOperationException) { }
         }
 
         /// <summary>
@@ -565,47 +604,47 @@ namespace iShow_V2
         public void ColorTheButton()
         {
             Thread.Sleep(6000);
-            toolStripButton23.ForeColor = Color.Red;
+            SetButtonColor(Color.Red);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.OrangeRed;
+            SetButtonColor(Color.OrangeRed);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkOrange;
+            SetButtonColor(Color.DarkOrange);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.Gold;
+            SetButtonColor(Color.Gold);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.GreenYellow;
+            SetButtonColor(Color.GreenYellow);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.Aquamarine;
+            SetButtonColor(Color.Aquamarine);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DeepSkyBlue;
+            SetButtonColor(Color.DeepSkyBlue);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.RoyalBlue;
+            SetButtonColor(Color.RoyalBlue);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkSlateBlue;
+            SetButtonColor(Color.DarkSlateBlue);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkViolet;
+            SetButtonColor(Color.DarkViolet);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.Violet;
+            SetButtonColor(Color.Violet);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkViolet;
+            SetButtonColor(Color.DarkViolet);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkSlateBlue;
+            SetButtonColor(Color.DarkSlateBlue);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.RoyalBlue;
+            SetButtonColor(Color.RoyalBlue);
             Thread.Sleep(90);
-            toolStripButton23.ForeColor = Color.DeepSkyBlue;
+            SetButtonColor(Color.DeepSkyBlue);
             Thread.Sleep(80);
-            toolStripButton23.ForeColor = Color.Aquamarine;
+            SetButtonColor(Color.Aquamarine);
             Thread.Sleep(70);
-            toolStripButton23.ForeColor = Color.GreenYellow;
+            SetButtonColor(Color.GreenYellow);
             Thread.Sleep(65);
-            toolStripButton23.ForeColor = Color.Gold;
+            SetButtonColor(Color.Gold);
             Thread.Sleep(60);
-            toolStripButton23.ForeColor = Color.DarkOrange;
+            SetButtonColor(Color.DarkOrange);
             Thread.Sleep(55);
-            toolStripButton23.ForeColor = Color.OrangeRed;
+            SetButtonColor(Color.OrangeRed);
             Thread.Sleep(50);
-            toolStripButton23.ForeColor = Color.Black;
+            SetButtonColor(Color.Black);
             Thread.Sleep(40);
         }
 
@@ -616,45 +655,45 @@ namespace iShow_V2
         public void ColorTheButton短()
         {
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.OrangeRed;
+            SetButtonColor(Color.OrangeRed);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkOrange;
+            SetButtonColor(Color.DarkOrange);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.Gold;
+            SetButtonColor(Color.Gold);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.GreenYellow;
+            SetButtonColor(Color.GreenYellow);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.Aquamarine;
+            SetButtonColor(Color.Aquamarine);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DeepSkyBlue;
+            SetButtonColor(Color.DeepSkyBlue);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.RoyalBlue;
+            SetButtonColor(Color.RoyalBlue);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkSlateBlue;
+            SetButtonColor(Color.DarkSlateBlue);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkViolet;
+            SetButtonColor(Color.DarkViolet);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.Violet;
+            SetButtonColor(Color.Violet);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkViolet;
+            SetButtonColor(Color.DarkViolet);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.DarkSlateBlue;
+            SetButtonColor(Color.DarkSlateBlue);
             Thread.Sleep(100);
-            toolStripButton23.ForeColor = Color.RoyalBlue;
+            SetButtonColor(Color.RoyalBlue);
             Thread.Sleep(90);
-            toolStripButton23.ForeColor = Color.DeepSkyBlue;
+            SetButtonColor(Color.DeepSkyBlue);
             Thread.Sleep(80);
-            toolStripButton23.ForeColor = Color.Aquamarine;
+            SetButtonColor(Color.Aquamarine);
             Thread.Sleep(70);
-            toolStripButton23.ForeColor = Color.GreenYellow;
+            SetButtonColor(Color.GreenYellow);
             Thread.Sleep(65);
-            toolStripButton23.ForeColor = Color.Gold;
+            SetButtonColor(Color.Gold);
             Thread.Sleep(60);
-            toolStripButton23.ForeColor = Color.DarkOrange;
+            SetButtonColor(Color.DarkOrange);
             Thread.Sleep(55);
-            toolStripButton23.ForeColor = Color.OrangeRed;
+            SetButtonColor(Color.OrangeRed);
             Thread.Sleep(50);
-            toolStripButton23.ForeColor = Color.Black;
+            SetButtonColor(Color.Black);
             Thread.Sleep(40);
         }
 

@@ -291,8 +291,8 @@ namespace iShow_V2
         {
             this.InitializeComponent();            
             SearchSettings();
-            // From here on, controls are touched from worker threads without Invoke, including the
-            // ColorTheButton thread started below.
+            // From here on, controls are touched from the download threads without Invoke: the
+            // Downloader calls StartDownPics, StartCopy and Error on them.
             System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
             try
             {

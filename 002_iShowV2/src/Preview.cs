@@ -19,7 +19,8 @@ namespace iShow_V2
             double scale = Math.Min(1.0, Math.Min((screen.Width - 20) / (double)img.Width, (screen.Height - 50) / (double)img.Height));
             Size = new Size(Math.Max(200, (int)(img.Width * scale) + 8), Math.Max(150, (int)(img.Height * scale) + 38));
             pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
-            pictureBox1.Image = img;
+            // A copy: the thumbnail's picture is let go when the cache view is refreshed.
+            pictureBox1.Image = new Bitmap(img);
             pictureBox1.SetBounds(4, 34, Width - 8, Height - 38);
             Controls.Add(pictureBox1);
         }

@@ -95,7 +95,7 @@ namespace Tests
         {
             using (Site site = new Site())
             {
-                string list = site.Add("list.html", "<title>list</title><a href=\"show/1.html\">第一组</a><a href=\"show/2.html\">第二组</a><a href=\"about.html\">关于</a><a href=\"show/3.html\">贴图区</a>");
+                string list = site.Add("list.html", "<title>list</title><a href=\"show/1.html\">第一组</a><a href=\"show/Two.html\">第二组</a><a href=\"about.html\">关于</a><a href=\"show/3.html\">贴图区</a>");
                 Ui.Clean();
                 Directory.CreateDirectory(Path.Combine(Ui.Here, "Settings"));
                 Settings preset = new Settings();
@@ -111,7 +111,8 @@ namespace Tests
                 Assert.Equal(new[] { "第一组", "第二组" }, found.Items.Cast<string>());
                 Assert.True(Ui.Get<ToolStripMenuItem>(f, "当前页ToolStripMenuItem").Enabled);
                 found.SetItemChecked(1, true);
-                Assert.Equal(site.Root + "show/2.html", f.List0.Single().Url.AbsoluteUri);
+                // The address keeps its letters' case, which the server goes by.
+                Assert.Equal(site.Root + "show/Two.html", f.List0.Single().Url.AbsoluteUri);
                 Application.DoEvents();
                 Assert.Equal(new[] { "第一组" }, found.Items.Cast<string>());
                 Ui.Close(f);
@@ -136,6 +137,11 @@ namespace Tests
                 Assert.Equal("1张图片", Ui.Get<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text);
                 thumbs.Controls[0].GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(thumbs.Controls[0], new object[] { EventArgs.Empty });
                 Preview preview = Application.OpenForms.OfType<Preview>().Single();
+                Assert.Equal(new System.Drawing.Size(120, 100), preview.pictureBox1.Image.Size);
+                // A refresh lets the old thumbnail and its picture go; the preview keeps its own.
+                Control thumb = thumbs.Controls[0];
+                Ui.Click(f, "立即显示ToolStripMenuItem");
+                Assert.True(thumb.IsDisposed && !thumbs.Controls[0].IsDisposed);
                 Assert.Equal(new System.Drawing.Size(120, 100), preview.pictureBox1.Image.Size);
                 preview.Hide();
                 Ui.Click(f, "toolStripMenuItem17");

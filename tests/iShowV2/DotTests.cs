@@ -110,16 +110,32 @@ namespace Tests
                 s.DFEnabled = true;
                 s.DFMaximum = 1;
                 s.ThreadLimit = 2;
-                Downloader dl = new Downloader(new List<iUrl> { new iUrl(new Uri(site.Root + "one.html"), 0), new iUrl(new Uri(site.Root + "two.html"), 0) }, s);
-                bool finished = false;
-                dl.pageFinished = () => finished = true;
+                Downloader dl = new Downloader(new[] { "one.html", "two.html", "pic.jpg" }.Select(p => new iUrl(new Uri(site.Root + p), 0)).ToList(), s);
+                int pagesFinished = 0, picsFinished = 0;
+                dl.pageFinished = () => pagesFinished++;
+                dl.picsFinished = () => picsFinished++;
                 dl.errorExit = e => { throw new Exception(e); };
                 dl.getSetting = (u, d) => d;
-                for (int i = 0; i < 2; i++)
-                    new Thread(dl.pageStart) { IsBackground = true }.Start();
-                Assert.True(Ui.Until(() => finished));
-                Assert.Equal(3, dl.ListUrl.Count);
-                Assert.Equal(new[] { "1.png", "2.png", "3.png", "missing.png" }, dl.ListDot.SelectMany(d => d.ListPic).Select(p => p.Url.Segments.Last()).OrderBy(n => n));
+                // One page thread, counted as StartDownPages counts it; the deeper link gives it
+                // enough work to start a second one. Whichever ends last reports the pages.
+                dl.AliveThreadAmount = 1;
+                new Thread(dl.pageStart) { IsBackground = true }.Start();
+                Assert.True(Ui.Until(() => pagesFinished == 1));
+                Assert.Equal(new[] { 4, 4, 1 }, new[] { dl.ListUrl.Count, dl.Finished, dl.ListThread.Count });
+                Assert.Equal(new[] { "1.png", "2.png", "3.png", "missing.png", "pic.jpg" }, dl.ListDot.SelectMany(d => d.ListPic).Select(p => p.Url.Segments.Last()).OrderBy(n => n));
+
+                // The pictures as StartDownPics starts them: two threads counted first, the second
+                // starting only once the first has taken every picture.
+                dl.Clean();
+                dl.ListPicToDownload.AddRange(dl.ListDot.SelectMany(d => d.ListPic));
+                dl.AliveThreadAmount = 2;
+                Thread first = new Thread(dl.picStart), second = new Thread(dl.picStart);
+                first.Start();
+                first.Join();
+                Assert.Equal(0, picsFinished);
+                second.Start();
+                second.Join();
+                Assert.Equal(new[] { 1, 5 }, new[] { picsFinished, dl.Finished });
             }
         }
     }

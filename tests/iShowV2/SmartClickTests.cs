@@ -10,7 +10,8 @@ using Xunit;
 
 namespace Tests
 {
-    // Job 10: SmartClick records clicks, replays them on the real display and ends by hand or by timeout.
+    // Job 10: SmartClick records clicks, tests and replays them on the real display, and ends by hand,
+    // by timeout or, on a qzone page, after its loops.
     public class SmartClickTests
     {
         // Opens the page in the window at the screen's corner and gives the screen point of its
@@ -39,6 +40,50 @@ namespace Tests
                 clicks.Perform();
                 Ui.Assert(Ui.Until(() => web.Document != null && web.Document.Url.AbsoluteUri == site.Root + "target.html"), "the clicked link");
                 Ui.Close(f);
+            }
+        }
+
+        [Fact]
+        public void TestClickPassesAfterAnEarlierTimeoutAndAQzoneRunEndsOnItsOwn()
+        {
+            using (Site site = new Site())
+            {
+                string first = site.Add("first.html", "<title>first</title><a href=\"qzone/one.html\">go</a>");
+                site.Add("qzone/one.html", "<title>one</title><img src=\"../d.png\">");
+                site.Add("d.png", Site.Picture(60, 40));
+                Ui.Clean();
+                Form1 f = Ui.Start(Ui.NewFolder());
+                Point link = FirstLink(f, first);
+                // What an earlier test click that waited out its minute leaves behind.
+                f.TestTime = 60;
+                string result = null;
+                Ui.OnDialog = d => d.BeginInvoke(new MethodInvoker(() =>
+                {
+                    F_SmartClick sc = (F_SmartClick)d;
+                    Ui.Press(sc, "记录点击");
+                    Thread.Sleep(600);
+                    sc.Record(link);
+                    sc.textBox1.Text = "1";
+                    Ui.OnDialog = again => { result = ((F_SmartClick)again).label1.Text; Ui.Press(again, "启动"); };
+                    Ui.Press(sc, "测试点击");
+                }));
+                Ui.Answers.Enqueue(DialogResult.Yes);
+                List<string> shown = new List<string>();
+                Ui.Get<TextBox>(f, "textBox1").TextChanged += delegate { shown.Add(Ui.Text(f)); };
+                List<Thread> addedOn = new List<Thread>();
+                Ui.Get<FlowLayoutPanel>(f, "flowLayoutPanel1").ControlAdded += delegate { addedOn.Add(Thread.CurrentThread); };
+                Ui.Click(f, "smartClickToolStripMenuItem");
+                Ui.Assert(Ui.Until(() => result != null, 15), "the dialog after the test click");
+                // The run started from the test click is on a qzone page: timer3 ticks between its
+                // rounds, and its harvests and its end happen on the window's thread.
+                bool ticked = Ui.Until(() => f.WaitTime >= 2, 5);
+                Ui.Assert(Ui.Until(() => !f.Clicking, 15), "the end of the run");
+                Assert.Equal("测试结果: 测试点击已打开网页", result);
+                Assert.True(ticked);
+                Assert.Contains(shown, m => m.StartsWith("任务完成！"));
+                Assert.True(addedOn.Count > 0 && addedOn.All(t => t == Thread.CurrentThread));
+                Ui.Close(f);
+                Ui.Clean();
             }
         }
 

@@ -66,7 +66,9 @@ namespace seldafen.menurender
             // The clone is intersected so the saved region keeps its original shape for restoring.
             Region r = _old.Clone();
             r.Intersect(path);
+            // The setter copies the region, so the clone is let go at once.
             _g.Clip = r;
+            r.Dispose();
         }
 
         public UseClipping(Graphics g, Region region)
@@ -76,11 +78,13 @@ namespace seldafen.menurender
             Region r = _old.Clone();
             r.Intersect(region);
             _g.Clip = r;
+            r.Dispose();
         }
 
         public void Dispose()
         {
             _g.Clip = _old;
+            _old.Dispose();
         }
     }
 }
