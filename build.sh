@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build iShow.slnx -nologo -v q -clp:"NoSummary;ErrorsOnly"
-for out in 002_iShowV2/bin/Debug/net48 tests/bin/Debug/net48; do
+for out in iShowV2/bin/Debug/net48 tests/bin/Debug/net48; do
   gcc -shared -fPIC -o "$out/libuser32.so" stubs/user32/user32.c -lX11 -lXtst
   cp stubs/cmd/cmd.exe "$out/"
 done
