@@ -40,7 +40,7 @@ namespace iShow_V2
         
         public float sta_KB = 0;
         public int Position = 0, Finished = 0;
-        private bool L = false;
+        private bool Spawning = false;
         public int AliveThreadAmount = 0;
         public int PicsStarted = 0;//图片阶段已开始
         private Object locker = new Object();
@@ -71,7 +71,7 @@ namespace iShow_V2
         {
             try
             {
-                int noob = 0;
+                int pageResult = 0;
                 int Index = 0;
                 int Growth = 0;
                 //继续分配工作，当位置等于网址数，工作下完了，当其他线程工作量没有完成，放弃加速
@@ -100,7 +100,7 @@ namespace iShow_V2
                             continue;
                         }
                         else
-                            noob = DownPage(ListUrl[Index]);
+                            pageResult = DownPage(ListUrl[Index]);
                     }
                     catch
                     {
@@ -117,7 +117,7 @@ namespace iShow_V2
                         // Only a page that DownPage returned 1 for is parsed; its new links go
                         // onto ListUrl under the same lock, so Position can never hand out a
                         // half-added list.
-                        if (noob == 1)
+                        if (pageResult == 1)
                         {
                             iUrl Tmp_U = ListUrl[Index];
                             Dot Tmp_D;
@@ -138,9 +138,9 @@ namespace iShow_V2
                         // Finished == ListUrl.Count means nothing is left.
                         Finished++;
                         //加速
-                        if ((ListUrl.Count - Position) > Settings_Current.ThreadLimit && Settings_Current.ThreadLimit > AliveThreadAmount && !L)
+                        if ((ListUrl.Count - Position) > Settings_Current.ThreadLimit && Settings_Current.ThreadLimit > AliveThreadAmount && !Spawning)
                         {
-                            L = true;
+                            Spawning = true;
                             Growth = Min(Settings_Current.ThreadLimit - AliveThreadAmount, ListUrl.Count - Finished);
                             for (; Growth > 0; Growth--)
                             {
@@ -149,14 +149,14 @@ namespace iShow_V2
                                 AliveThreadAmount++;
                                 newWorker.Start();
                             }
-                            L = false;
+                            Spawning = false;
                         }
                         if (!(Position < ListUrl.Count))
                             break;
                     }
                 }
                 //以上是主循环部分  以下是线程结束部分 不用判断状态，因为线程里已经判断过了
-                //当非L 不会有新线程产生,或者位置大于数量，
+                //当非Spawning 不会有新线程产生,或者位置大于数量，
                 //未完工的最后一个线程  或者最后的线程，静止报告完成者
                 lock (locker)
                 {
@@ -187,7 +187,7 @@ namespace iShow_V2
             try
             {
                 int Index = 0;
-                bool baby = false;
+                bool morePics = false;
                 //继续分配工作，当位置等于网址数，工作下完了，当其他线程工作量没有完成，放弃加速
                 do
                 {
@@ -205,8 +205,8 @@ namespace iShow_V2
                         
                     }
                     catch { }
-                    lock (locker) { baby = Position < ListPicToDownload.Count; }
-                } while (baby);
+                    lock (locker) { morePics = Position < ListPicToDownload.Count; }
+                } while (morePics);
                     
 
                 //以上是主循环部分  以下是线程结束部分 不用判断状态，因为线程里已经判断过了
@@ -233,7 +233,7 @@ namespace iShow_V2
         /// 失败返回0
         /// </summary>
         /// <returns></returns>
-        public int DownPage(iUrl Imperfect)
+        public int DownPage(iUrl page)
         {
             try
             {
@@ -247,32 +247,32 @@ namespace iShow_V2
                 }
                 // A page with 完整度 set is not fetched: only a one-byte placeholder file is created
                 // so its name is reserved.
-                if (!(Imperfect.完整度))
+                if (!(page.完整度))
                 {
                     //读取页面到临时文件夹
-                    string MD5 = calcMD5(Imperfect.Url);
+                    string MD5 = calcMD5(page.Url);
                     string FileNameTemp = System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName + @"\WebPage " + MD5 + ".htm";
                     // The file name is the MD5 of the lowercased address, so an existing file
                     // means the same page was already taken in this run.
                     if (System.IO.File.Exists(FileNameTemp))
                     {
-                        Imperfect.HTMLText = "网页重复";
-                        Imperfect.LocalPath = "网页重复";
+                        page.HTMLText = "网页重复";
+                        page.LocalPath = "网页重复";
                         return 0;
                     }
                     WebClient web = new WebClient();
-                    System.IO.FileStream Harvester = new System.IO.FileStream(FileNameTemp, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                    Byte[] Investor = new byte[512];
-                    System.IO.Stream FishNet = web.OpenRead(Imperfect.Url);
-                    int inum = 0, tn = 0;
+                    System.IO.FileStream fileStream = new System.IO.FileStream(FileNameTemp, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                    Byte[] buffer = new byte[512];
+                    System.IO.Stream webStream = web.OpenRead(page.Url);
+                    int startTime = 0, bytesRead = 0;
                     // Form1.Time is read as the start mark; the timeout below compares against it
                     // in the same units.
-                    lock (locker) inum = (int)Form1.Time;
+                    lock (locker) startTime = (int)Form1.Time;
                     while (true)
                     {
-                        tn = FishNet.Read(Investor, 0, 512);
-                        if (tn == 0) break;
-                        Harvester.Write(Investor, 0, tn);
+                        bytesRead = webStream.Read(buffer, 0, buffer.Length);
+                        if (bytesRead == 0) break;
+                        fileStream.Write(buffer, 0, bytesRead);
                         lock (locker)
                         {
                             // Each 512-byte block counts as 0.5 KB even when Read returns fewer
@@ -280,44 +280,44 @@ namespace iShow_V2
                             this.sta_KB = this.sta_KB + 0.5f;
                             // The time limit is checked only after each block arrives, so a
                             // stalled Read is not interrupted; 0 or less disables the limit.
-                            if (Form1.Time - inum > Settings_Current.ADV_timeToWaitOnePageMax && Settings_Current.ADV_timeToWaitOnePageMax > 0)
+                            if (Form1.Time - startTime > Settings_Current.ADV_timeToWaitOnePageMax && Settings_Current.ADV_timeToWaitOnePageMax > 0)
                             {   
-                                Imperfect.HTMLText = "下载失败";
-                                Imperfect.LocalPath = "下载失败";
+                                page.HTMLText = "下载失败";
+                                page.LocalPath = "下载失败";
                                 web.Dispose();
-                                Harvester.Close();
-                                FishNet.Close();
+                                fileStream.Close();
+                                webStream.Close();
                                 return 0;
                             }
                         }
                     }
                     web.Dispose();
-                    Harvester.Close();
-                    FishNet.Close();
-                    Imperfect.LocalPath = FileNameTemp;
+                    fileStream.Close();
+                    webStream.Close();
+                    page.LocalPath = FileNameTemp;
                     System.IO.StreamReader reader = new System.IO.StreamReader(FileNameTemp);
                     // HTMLText is stored lowercased, so later parsing must match lowercase text.
-                    Imperfect.HTMLText = reader.ReadToEnd().ToLower();
+                    page.HTMLText = reader.ReadToEnd().ToLower();
                     reader.Close();
                     return 1;
                 }
                 else
                 {
                     //读取页面到临时文件夹
-                    string MD5 = calcMD5(Imperfect.Url);
+                    string MD5 = calcMD5(page.Url);
                     string FileNameTemp = System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName + @"\WebPage " + MD5 + ".htm";
                     if (System.IO.File.Exists(FileNameTemp))
                     {
-                        Imperfect.HTMLText = "网页重复";
-                        Imperfect.LocalPath = "网页重复";
+                        page.HTMLText = "网页重复";
+                        page.LocalPath = "网页重复";
                         return 0;
                     }
                     //不完整的文件，按照需要，先将创建不过大的文件，然后读取页面，判断时间完成
-                    System.IO.FileStream Harvester = new System.IO.FileStream(FileNameTemp, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                    Byte noob = new byte();
-                    Harvester.WriteByte(noob);
-                    Harvester.Close();
-                    Imperfect.LocalPath = FileNameTemp;
+                    System.IO.FileStream fileStream = new System.IO.FileStream(FileNameTemp, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                    Byte placeholder = new byte();
+                    fileStream.WriteByte(placeholder);
+                    fileStream.Close();
+                    page.LocalPath = FileNameTemp;
                     Thread.Sleep(10);
                     Thread.Sleep(0);
                     return 1;
@@ -325,47 +325,47 @@ namespace iShow_V2
             }
             catch
             {
-                Imperfect.HTMLText = "下载失败";
-                Imperfect.LocalPath = "下载失败";
+                page.HTMLText = "下载失败";
+                page.LocalPath = "下载失败";
                 return 0;
             }
             
         }
          //图片下载
-        public int DownPic(iPic Imperfect)
+        public int DownPic(iPic pic)
         {
             try
             {
                 //得到路径，连接url的MD5值+.jgp
-                string MD5 = calcMD5(Imperfect.Url);
+                string MD5 = calcMD5(pic.Url);
                 // Picture files share the page naming scheme with a "WebPic " prefix and an
                 // extension guessed from the address.
-                string FileNameTemp = System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName + @"\WebPic " + MD5 + this.PicFormat(Imperfect.Url);
+                string FileNameTemp = System.Environment.GetEnvironmentVariable("temp") + @"\" + DirectoryName + @"\WebPic " + MD5 + this.PicFormat(pic.Url);
                 if (System.IO.File.Exists(FileNameTemp))
                 {
-                    Imperfect.LocalPath = "图片重复";
+                    pic.LocalPath = "图片重复";
                     return 0;
                 }
                 WebClient web = new WebClient();
-                System.IO.FileStream Harvester = new System.IO.FileStream(FileNameTemp, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                Byte[] Investor = new byte[512];
-                System.IO.Stream FishNet = web.OpenRead(Imperfect.Url);
-                int inum = 0, tn = 0;
-                lock (locker) { inum = (int)Form1.Time; }
+                System.IO.FileStream fileStream = new System.IO.FileStream(FileNameTemp, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                Byte[] buffer = new byte[512];
+                System.IO.Stream webStream = web.OpenRead(pic.Url);
+                int startTime = 0, bytesRead = 0;
+                lock (locker) { startTime = (int)Form1.Time; }
                 while (true)
                 {
-                    tn = FishNet.Read(Investor, 0, 512);
-                    if (tn == 0) break;
-                    Harvester.Write(Investor, 0, tn);
+                    bytesRead = webStream.Read(buffer, 0, buffer.Length);
+                    if (bytesRead == 0) break;
+                    fileStream.Write(buffer, 0, bytesRead);
                     lock (locker)
                     {
                         this.sta_KB = this.sta_KB + 0.5f;
-                        if (Form1.Time - inum > Settings_Current.ADV_timeToWaitOnePicMax && Settings_Current.ADV_timeToWaitOnePicMax > 0)
+                        if (Form1.Time - startTime > Settings_Current.ADV_timeToWaitOnePicMax && Settings_Current.ADV_timeToWaitOnePicMax > 0)
                         {
                             web.Dispose();
-                            Harvester.Close();
-                            FishNet.Close();
-                            Imperfect.LocalPath = "下载失败";
+                            fileStream.Close();
+                            webStream.Close();
+                            pic.LocalPath = "下载失败";
                             return 0;
                         }
 
@@ -375,14 +375,14 @@ namespace iShow_V2
                 lock (locker)
                     this.sta_Harvest++;
                 web.Dispose();
-                Harvester.Close();
-                FishNet.Close();
-                Imperfect.LocalPath = FileNameTemp;
+                fileStream.Close();
+                webStream.Close();
+                pic.LocalPath = FileNameTemp;
                 return 1;
             }
             catch
             {
-                Imperfect.LocalPath = "下载失败";
+                pic.LocalPath = "下载失败";
                 return 0;
             }
         }

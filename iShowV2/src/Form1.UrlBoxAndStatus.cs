@@ -638,7 +638,7 @@ namespace iShow_V2
                         {
                             // Copies in 512-byte blocks until Read returns 0 at the end of the
                             // stream.
-                            int l = stream.Read(buffer, 0, 512);
+                            int l = stream.Read(buffer, 0, buffer.Length);
                             if (l == 0) break;
                             fs.Write(buffer, 0, l);
                         }
