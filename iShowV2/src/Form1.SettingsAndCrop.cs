@@ -636,9 +636,9 @@ namespace iShow_V2
 			
 			DirectoryInfo D_current = new DirectoryInfo(Application.StartupPath);
 			Settings TmpSS;
-			ToolStripMenuItem TSMItem4;
+			ToolStripMenuItem TSMItemPreset;
 			iShow_V2.HostEntry HE;
-			ToolStripMenuItem TSMItem5;
+			ToolStripMenuItem TSMItemSite;
 			// 搜寻程序所在的文件夹
 			foreach (FileInfo XMLs in D_current.GetFiles())
 			{
@@ -650,12 +650,12 @@ namespace iShow_V2
 						TmpSS = GetSettings(XMLs.FullName);
 						
 						// 加入热站菜单
-						TSMItem4 = new ToolStripMenuItem();
-						TSMItem4.Size = new Size(200, 24);
-						TSMItem4.Click += new EventHandler(ImportSettings);
-						TSMItem4.ToolTipText = XMLs.FullName;
-						TSMItem4.Text = TmpSS.SetTitle;
-						载入快捷方式ToolStripMenuItem.DropDownItems.Add(TSMItem4);
+						TSMItemPreset = new ToolStripMenuItem();
+						TSMItemPreset.Size = new Size(200, 24);
+						TSMItemPreset.Click += new EventHandler(ImportSettings);
+						TSMItemPreset.ToolTipText = XMLs.FullName;
+						TSMItemPreset.Text = TmpSS.SetTitle;
+						载入快捷方式ToolStripMenuItem.DropDownItems.Add(TSMItemPreset);
 						
 						// 如果设置名是"Default(默认)"
 						if (TmpSS.SetTitle == "Default(默认)")
@@ -684,12 +684,12 @@ namespace iShow_V2
 						foreach (SiteEntry SE in TmpSS.ADV_sitePageCollection)
 						{
 							// 加入热站菜单
-							TSMItem5 = new ToolStripMenuItem();
-							TSMItem5.Size = new Size(200, 24);
-							TSMItem5.Click += new EventHandler(SearchForPicsReso);
-							TSMItem5.ToolTipText = SE.PageUrl;
-							TSMItem5.Text = SE.PageTitle;
-							原生支持的站点ToolStripMenuItem.DropDownItems.Add(TSMItem5);
+							TSMItemSite = new ToolStripMenuItem();
+							TSMItemSite.Size = new Size(200, 24);
+							TSMItemSite.Click += new EventHandler(SearchForPicsReso);
+							TSMItemSite.ToolTipText = SE.PageUrl;
+							TSMItemSite.Text = SE.PageTitle;
+							原生支持的站点ToolStripMenuItem.DropDownItems.Add(TSMItemSite);
 						}
 					}
 					catch
@@ -711,12 +711,12 @@ namespace iShow_V2
 							TmpSS = GetSettings(XMLs.FullName);
 							
 							// 加入热站菜单
-							TSMItem4 = new ToolStripMenuItem();
-							TSMItem4.Size = new Size(200, 24);
-							TSMItem4.Click += new EventHandler(ImportSettings);
-							TSMItem4.ToolTipText = XMLs.FullName;
-							TSMItem4.Text = TmpSS.SetTitle;
-							载入快捷方式ToolStripMenuItem.DropDownItems.Add(TSMItem4);
+							TSMItemPreset = new ToolStripMenuItem();
+							TSMItemPreset.Size = new Size(200, 24);
+							TSMItemPreset.Click += new EventHandler(ImportSettings);
+							TSMItemPreset.ToolTipText = XMLs.FullName;
+							TSMItemPreset.Text = TmpSS.SetTitle;
+							载入快捷方式ToolStripMenuItem.DropDownItems.Add(TSMItemPreset);
 							
 							// 如果设置名是"Default(默认)"
 							if (TmpSS.SetTitle == "Default(默认)")
@@ -742,12 +742,12 @@ namespace iShow_V2
 							foreach (SiteEntry SE in TmpSS.ADV_sitePageCollection)
 							{
 								// 加入热站菜单
-								TSMItem5 = new ToolStripMenuItem();
-								TSMItem5.Size = new Size(200, 24);
-								TSMItem5.Click += new EventHandler(SearchForPicsReso);
-								TSMItem5.ToolTipText = SE.PageUrl;
-								TSMItem5.Text = SE.PageTitle;
-								原生支持的站点ToolStripMenuItem.DropDownItems.Add(TSMItem5);
+								TSMItemSite = new ToolStripMenuItem();
+								TSMItemSite.Size = new Size(200, 24);
+								TSMItemSite.Click += new EventHandler(SearchForPicsReso);
+								TSMItemSite.ToolTipText = SE.PageUrl;
+								TSMItemSite.Text = SE.PageTitle;
+								原生支持的站点ToolStripMenuItem.DropDownItems.Add(TSMItemSite);
 							}
 						}
 						catch
@@ -760,10 +760,10 @@ namespace iShow_V2
 			// 如果热站菜单中没有东西就加入一项提示
 			if (载入快捷方式ToolStripMenuItem.DropDownItems.Count == 0)
 			{
-				ToolStripMenuItem TSMItem6 = new ToolStripMenuItem();
-				TSMItem6.Size = new Size(100, 24);
-				TSMItem6.Text = "热站列表为空";
-				载入快捷方式ToolStripMenuItem.DropDownItems.Add(TSMItem6);
+				ToolStripMenuItem TSMItemEmpty = new ToolStripMenuItem();
+				TSMItemEmpty.Size = new Size(100, 24);
+				TSMItemEmpty.Text = "热站列表为空";
+				载入快捷方式ToolStripMenuItem.DropDownItems.Add(TSMItemEmpty);
 			}
 		}
 		

@@ -79,12 +79,12 @@ namespace iShow_V2
                 // Remaining time is elapsed seconds per finished picture times the pictures left.
                 // For example, 30 s with 10 of 40 done gives 30/10*30 = 90 s; before the first
                 // picture is done there is nothing to go by, and 0 is shown.
-                int port = Dl.Finished == 0 ? 0 : (int)(Time / (float)Dl.Finished * ((float)alli - (float)Dl.Finished));
+                int remaining = Dl.Finished == 0 ? 0 : (int)(Time / (float)Dl.Finished * ((float)alli - (float)Dl.Finished));
                 string atduration = "";
-                if (port < 60)
-                    atduration = port + "秒";
+                if (remaining < 60)
+                    atduration = remaining + "秒";
                 else
-                    atduration = port / 60 + "分" + port % 60 + "秒";
+                    atduration = remaining / 60 + "分" + remaining % 60 + "秒";
                 tt = "当前状态: 正在下载图片\r\n\r\n 完成的图片数: " + Dl.sta_Harvest + " \t活动的线程数: " + Dl.AliveThreadAmount + "\r\n 平均速度: " + Math.Round(Dl.sta_KB / Time, 0) + " KB/s \t下载进度: " + Math.Round(Dl.Finished * 100.0 / alli, 0) + "%\r\n 持续时间: " + tdur + "  \t预计剩余时间: " + atduration;
                 this.notifyIcon1.Text = "正在下载图片,已完成" + Dl.Finished.ToString() + "/" + Dl.ListPicToDownload.Count.ToString();
                 if (Dl.sta_KB / Time > 1000)

@@ -535,16 +535,16 @@ using System.Drawing.Drawing2D;
       int xpos1 = 0;
       int xpos2 = 0;
       int xpos3 = m_cmdButtonEndWidth;
-      int ypos1 = 0;
+      int xposLeft = 0;
       int boxWidth = 0;
       bool isMaximized = false;
       //
       // 绘制close button
       //
       xpos3 = Width - (m_cmdCloseButtonWidth + xpos3);
-      // ypos1 always ends up as the x of the leftmost visible button, where the outline around the
-      // group begins.
-      ypos1 = xpos3; // 第一个可见button（close button）的坐标
+      // xposLeft always ends up as the x of the leftmost visible button, where the outline around
+      // the group begins.
+      xposLeft = xpos3; // 第一个可见button（close button）的坐标
       boxWidth += m_cmdCloseButtonWidth;
       DrawCmdButton(2, g, pen, brush, xpos3);// 参数2代表Close Button
 
@@ -552,7 +552,7 @@ using System.Drawing.Drawing2D;
       {
         // 绘制Max button
         xpos2 = Width - (m_cmdCloseButtonWidth + m_cmdButtonWidth + 1 + m_cmdButtonEndWidth); //Width-cmdCloseButtonWidth-cmdButtonWidth-cmdButtonEndWidth
-        ypos1 = xpos2;// 如果maxbox支持那max button会成为第一个可见button
+        xposLeft = xpos2;// 如果maxbox支持那max button会成为第一个可见button
         boxWidth += m_cmdButtonWidth;
         DrawCmdButton(1, g, pen, brush, xpos2);
         isMaximized = true;
@@ -570,7 +570,7 @@ using System.Drawing.Drawing2D;
           xpos1 = Width - (m_cmdCloseButtonWidth + m_cmdButtonWidth + 2 + m_cmdButtonEndWidth + m_cmdButtonWidth);
         else
           xpos1 = Width - (m_cmdCloseButtonWidth + m_cmdButtonWidth + 1 + m_cmdButtonEndWidth);
-        ypos1 = xpos1;
+        xposLeft = xpos1;
         boxWidth += m_cmdButtonWidth;
         DrawCmdButton(0, g, pen, brush, xpos1);
 
@@ -583,7 +583,7 @@ using System.Drawing.Drawing2D;
       // button group, so a press on a button never starts a drag.
       titlerect = new Rectangle((m_iconSize.Width + 5 + m_padding), 0,
                     Width - (m_iconSize.Width + 5 + m_padding + boxWidth + m_cmdButtonEndWidth+4), m_titleHeight);
-      DrawCmdButtonAllOutBorder(g, pen, ypos1, boxWidth);
+      DrawCmdButtonAllOutBorder(g, pen, xposLeft, boxWidth);
     }
 
     /// <summary>
