@@ -41,8 +41,7 @@ namespace iShow_V2
                     }
                 }else if(i is DirectoryInfo)
                 {
-                    DirectoryInfo fi2 = (DirectoryInfo)i;
-                    SearchForBigPics(fi2);
+                    SearchForBigPics((DirectoryInfo)i);
                 }
             }
         }
@@ -65,8 +64,7 @@ namespace iShow_V2
                 }
                 else if (i is DirectoryInfo)
                 {
-                    DirectoryInfo fi2 = (DirectoryInfo)i;
-                    SearchForNewPics(fi2);
+                    SearchForNewPics((DirectoryInfo)i);
                 }
             }
         }
@@ -88,8 +86,7 @@ namespace iShow_V2
                     }
                 }else if (i is DirectoryInfo)
                 {
-                    DirectoryInfo fi2 = (DirectoryInfo)i;
-                    SearchForNewPics(fi2);
+                    SearchForNewPics((DirectoryInfo)i);
                 }
             }
         }

@@ -64,8 +64,7 @@ namespace iShow_V2
         {
             FolderBrowserDialog fd = new FolderBrowserDialog();
            
-            DialogResult tmp =  fd.ShowDialog();
-            if (tmp == DialogResult.OK)
+            if (fd.ShowDialog() == DialogResult.OK)
             {
                 尚未设置的目录ToolStripMenuItem.Text = fd.SelectedPath;
                 MessageBox.Show("成功将目标目录设置在 " + fd.SelectedPath + " !", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -148,7 +147,6 @@ namespace iShow_V2
                     int counter = int.Parse(toolStripTextBox6.Text);
                     int len = int.Parse(toolStripTextBox7.Text);
                     int inc = int.Parse(toolStripTextBox8.Text);
-                    int tid;
                     string formatid;
 
                     // Builds counter addresses, each with * replaced by the id left-padded with
@@ -156,8 +154,7 @@ namespace iShow_V2
                     // longer than len is not truncated.
                     for (; counter > 0; counter--)
                     {
-                        tid = id;
-                        formatid = tid.ToString();
+                        formatid = id.ToString();
                         while (formatid.Length < len)
                         {
                             formatid = "0" + formatid;

@@ -67,13 +67,11 @@ namespace iShow_V2
 			tempSettings.TargetPath = 尚未设置的目录ToolStripMenuItem.Text;
 			
 			// 检查线程数设置
-			int value;
 			try
 			{
 				// int.Parse throws on empty or non-numeric text, and on values outside the int
 				// range. The catch below treats all of these the same way.
-				value = int.Parse(toolStripTextBox15.Text);
-				tempSettings.ThreadLimit = value;
+				tempSettings.ThreadLimit = int.Parse(toolStripTextBox15.Text);
 			}
 			catch
 			{
@@ -142,8 +140,7 @@ namespace iShow_V2
 			}
 			try
 			{
-				value = int.Parse(toolStripTextBox1.Text);
-				tempSettings.PFKB = value;
+				tempSettings.PFKB = int.Parse(toolStripTextBox1.Text);
 			}
 			catch
 			{
@@ -230,8 +227,7 @@ namespace iShow_V2
 			}
 			try
 			{
-				value = int.Parse(toolStripTextBox3.Text);
-				tempSettings.DFMaximum = value;
+				tempSettings.DFMaximum = int.Parse(toolStripTextBox3.Text);
 			}
 			catch
 			{
@@ -840,7 +836,7 @@ namespace iShow_V2
 				// Compares shapes as height/width. For example, a 100×50 target gives HWRatio 0.5.
 				// A 200×200 source gives HWSRatio 1.0, which is taller, so the vertical band is
 				// cropped.
-				double HWRatio = (double) Settings_.AutoCutHeight / (double) Settings_.AutoCutWidth;
+				double HWRatio = (double) Settings_.AutoCutHeight / Settings_.AutoCutWidth;
 				Rectangle DstRegion = new Rectangle(0, 0, Settings_.AutoCutWidth, Settings_.AutoCutHeight);
 				String CutRegion = "";
 				// Any AutoCutRegion other than 1 or 2 falls back to centred cropping, so an
@@ -866,7 +862,7 @@ namespace iShow_V2
 				D = new Bitmap(Settings_.AutoCutWidth, Settings_.AutoCutHeight);
 				// The source is scaled so that the cropped band fills the whole target. Only the
 				// part of the source whose shape matches the target is read.
-				double HWSRatio = (double) S.Height / (double) S.Width;
+				double HWSRatio = (double) S.Height / S.Width;
 				if (HWRatio == HWSRatio)
 				{
 					Graphics.FromImage(D).DrawImage(S, DstRegion, 0, 0, S.Width, S.Height, GraphicsUnit.Pixel);
@@ -920,15 +916,14 @@ namespace iShow_V2
 		}
 		
 		// 智能裁切函数
-		public Image Effect(Image ImgS)
+		public Image Effect(Image S)
 		{
-			Image S = ImgS;
 			Image D;
 			// Same cropping rules as the file overload, applied to an image already in memory. If
 			// width or height is zero or less, the input object itself is returned unchanged.
 			if ( (Settings_.AutoCutWidth > 0) && (Settings_.AutoCutHeight > 0) )
 			{
-				double HWRatio = (double) Settings_.AutoCutHeight / (double) Settings_.AutoCutWidth;
+				double HWRatio = (double) Settings_.AutoCutHeight / Settings_.AutoCutWidth;
 				Rectangle DstRegion = new Rectangle(0, 0, Settings_.AutoCutWidth, Settings_.AutoCutHeight);
 				String CutRegion = "";
 				if (Settings_.AutoCutRegion == 0)
@@ -950,7 +945,7 @@ namespace iShow_V2
 				
 				// 初始化新映像
 				D = new Bitmap(Settings_.AutoCutWidth, Settings_.AutoCutHeight);
-				double HWSRatio = (double) S.Height / (double) S.Width;
+				double HWSRatio = (double) S.Height / S.Width;
 				if (HWRatio == HWSRatio)
 				{
 					Graphics.FromImage(D).DrawImage(S, DstRegion, 0, 0, S.Width, S.Height, GraphicsUnit.Pixel);

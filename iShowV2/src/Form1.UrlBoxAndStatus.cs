@@ -59,7 +59,7 @@ namespace iShow_V2
                 // The speed gauge shows average KB/s divided by 10, capped at 99. For example, 450
                 // KB/s shows 45, and anything above 1000 KB/s shows 99.
                 if (Dl.sta_KB / Time > 1000)
-                    statusChart1.Value = (int)99;
+                    statusChart1.Value = 99;
                 else statusChart1.Value = (int)(Dl.sta_KB / Time / 10);
                 // The page bar is not allowed to fall back while it is at or below 50; once it is
                 // past 50 it follows the finished/total percentage directly.
@@ -79,7 +79,7 @@ namespace iShow_V2
                 // Remaining time is elapsed seconds per finished picture times the pictures left.
                 // For example, 30 s with 10 of 40 done gives 30/10*30 = 90 s; before the first
                 // picture is done there is nothing to go by, and 0 is shown.
-                int remaining = Dl.Finished == 0 ? 0 : (int)(Time / (float)Dl.Finished * ((float)alli - (float)Dl.Finished));
+                int remaining = Dl.Finished == 0 ? 0 : (int)(Time / Dl.Finished * (alli - Dl.Finished));
                 string atduration = "";
                 if (remaining < 60)
                     atduration = remaining + "秒";
@@ -88,7 +88,7 @@ namespace iShow_V2
                 tt = "当前状态: 正在下载图片\r\n\r\n 完成的图片数: " + Dl.sta_Harvest + " \t活动的线程数: " + Dl.AliveThreadAmount + "\r\n 平均速度: " + Math.Round(Dl.sta_KB / Time, 0) + " KB/s \t下载进度: " + Math.Round(Dl.Finished * 100.0 / alli, 0) + "%\r\n 持续时间: " + tdur + "  \t预计剩余时间: " + atduration;
                 this.notifyIcon1.Text = "正在下载图片,已完成" + Dl.Finished.ToString() + "/" + Dl.ListPicToDownload.Count.ToString();
                 if (Dl.sta_KB / Time > 1000)
-                    statusChart1.Value = (int)99;
+                    statusChart1.Value = 99;
                 else statusChart1.Value = (int)(Dl.sta_KB / Time / 10);
                 hstprogressbar1.Value = 100 * Dl.Finished / Dl.ListPicToDownload.Count;
 

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
-#region using option 1.2
 using seldafen.menurender;
-#endregion
 
 namespace seldafen
 {
@@ -173,7 +171,7 @@ namespace seldafen
         // The region is rebuilt on every resize so it matches the new client size.
         m_Region = this.CreateRoundRectangle(this.ClientRectangle,m_radius);
         if(m_Region != null)
-            this.Region = this.Region = new Region(m_Region);
+            this.Region = new Region(m_Region);
         base.OnSizeChanged (e);
     }
 

@@ -843,7 +843,7 @@ using System.Drawing.Drawing2D;
         iconBitmap = m_icon;
       if (Icon != null && m_icon == null)
       {
-        iconBitmap = (Bitmap)Icon.ToBitmap();
+        iconBitmap = Icon.ToBitmap();
       }
       // The order matters, because later steps paint over earlier ones. DrawCmdButton also sets
       // titlerect, minrect, maxrect and closerect, so the hit tests stay false until the first
