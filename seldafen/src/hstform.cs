@@ -471,10 +471,9 @@ using System.Drawing.Drawing2D;
     {
       if (bmpIcon == null || !ShowIcon)
         return;
-      int titleHeight = m_titleHeight;
       // This centres the icon vertically: a title height of 30 and an icon height of 16 give y =
       // 7.
-      int locationYofIcon = (titleHeight - m_iconSize.Height) / 2; // 计算标题栏Icon放置的Y坐标位置
+      int locationYofIcon = (m_titleHeight - m_iconSize.Height) / 2; // 计算标题栏Icon放置的Y坐标位置
       g.SmoothingMode = SmoothingMode.HighQuality;
         g.DrawImage(bmpIcon,
           new Rectangle(
