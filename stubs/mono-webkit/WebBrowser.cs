@@ -91,9 +91,13 @@ namespace Mono.WebKit
                 return;
             }
             pending = null;
-            history.RemoveRange(current + 1, history.Count - current - 1);
-            history.Add(url);
-            current = history.Count - 1;
+            // As in a browser engine, the address of the current entry loads in place: no new entry.
+            if (current < 0 || ToUrl(url) != ToUrl(history[current]))
+            {
+                history.RemoveRange(current + 1, history.Count - current - 1);
+                history.Add(url);
+                current = history.Count - 1;
+            }
             Open(url);
         }
 

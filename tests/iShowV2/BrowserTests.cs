@@ -56,9 +56,11 @@ namespace Tests
                 Ui.Click(f, "toolStripMenuItem6");
                 Assert.Equal(new[] { "pn=30", "pn=15", "pn=0" }, f.List0.Select(u => u.Url.Query.Split('&').Last()));
                 f.List0.Clear();
+                // The page gone back to stands in the URL box, whose selection navigates to it again.
+                Ui.Get<ToolStripSplitButton>(f, "toolStripSplitButton1").PerformButtonClick();
                 Ui.Browse(f, zol);
                 Ui.Click(f, "toolStripMenuItem13");
-                Assert.Equal(site.Root + "bizhi/1.html", f.List0.Single().Url.AbsoluteUri);
+                Assert.Equal(site.Root + "bizhi/1.html", f.List0.Last().Url.AbsoluteUri);
 
                 Ui.Click(f, "toolStripButton1");
                 Ui.Assert(Ui.Until(() => web.Document != null && web.Document.Url.AbsolutePath == "/baidu/s"), "back");
