@@ -745,7 +745,8 @@ namespace iShow_V2
             完成后自动关机ToolStripMenuItem.Checked = SetSource.AutoShutdown;
 
             // AutoCutRegion: 0 centre, 1 top or left, 2 bottom or right; any other value is shown
-            // as centre.
+            // as centre. The checks of an earlier preset are cleared first, as the formats are.
+            居中ToolStripMenuItem.Checked = 上部或左部ToolStripMenuItem.Checked = 下部或右部ToolStripMenuItem.Checked = false;
             if (SetSource.AutoCutRegion == 0)
                 居中ToolStripMenuItem.Checked = true;
             else if (SetSource.AutoCutRegion == 1)

@@ -24,6 +24,7 @@ namespace Tests
             Settings site = new Settings();
             site.SetTitle = "站点A";
             site.PFKB = 77;
+            site.AutoCutRegion = 1;
             site.ADV_sitePageCollection.Add(new SiteEntry { PageUrl = "http://127.0.0.1:1/list.html", PageTitle = "资源页" });
             site.SaveSettings(Path.Combine(Ui.Here, "Settings", "site.xml"));
             string folder = Ui.NewFolder();
@@ -38,8 +39,10 @@ namespace Tests
             Assert.Equal(new[] { "资源页" }, Items(f, "原生支持的站点ToolStripMenuItem"));
 
             ToolStripMenuItem preset = Ui.Get<ToolStripMenuItem>(f, "载入快捷方式ToolStripMenuItem").DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text == "站点A");
+            Ui.Click(f, "下部或右部ToolStripMenuItem");
             preset.PerformClick();
             Assert.Equal("77", Ui.Get<ToolStripTextBox>(f, "toolStripTextBox1").Text);
+            Assert.Equal(new[] { true, false, false }, new[] { "上部或左部ToolStripMenuItem", "居中ToolStripMenuItem", "下部或右部ToolStripMenuItem" }.Select(i => Ui.Get<ToolStripMenuItem>(f, i).Checked));
             Assert.Contains("成功加载设置!", Ui.Messages);
             Ui.Close(f);
             Ui.Clean();
