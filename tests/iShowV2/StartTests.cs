@@ -16,6 +16,12 @@ namespace Tests
             return Ui.Get<ToolStripMenuItem>(f, menu).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
         }
 
+        // Which crop-region items are checked: top or left, centre, bottom or right.
+        static IEnumerable<bool> Regions(Form1 f)
+        {
+            return new[] { "上部或左部ToolStripMenuItem", "居中ToolStripMenuItem", "下部或右部ToolStripMenuItem" }.Select(i => Ui.Get<ToolStripMenuItem>(f, i).Checked);
+        }
+
         [Fact]
         public void StartAsksForDefaultsThenLoadsEveryPreset()
         {
@@ -42,7 +48,7 @@ namespace Tests
             Ui.Click(f, "下部或右部ToolStripMenuItem");
             preset.PerformClick();
             Assert.Equal("77", Ui.Get<ToolStripTextBox>(f, "toolStripTextBox1").Text);
-            Assert.Equal(new[] { true, false, false }, new[] { "上部或左部ToolStripMenuItem", "居中ToolStripMenuItem", "下部或右部ToolStripMenuItem" }.Select(i => Ui.Get<ToolStripMenuItem>(f, i).Checked));
+            Assert.Equal(new[] { true, false, false }, Regions(f));
             Assert.Contains("成功加载设置!", Ui.Messages);
             Ui.Close(f);
             Ui.Clean();
@@ -82,7 +88,7 @@ namespace Tests
             Assert.Equal("2", Ui.Get<ToolStripTextBox>(f, "toolStripTextBox3").Text);
             Assert.Equal("wall;paper", Ui.Get<ToolStripTextBox>(f, "toolStripTextBox12").Text);
             Assert.True(Ui.Get<ToolStripMenuItem>(f, "开启深度分析ToolStripMenuItem").Checked);
-            Assert.Equal(new[] { true, false, false }, new[] { "上部或左部ToolStripMenuItem", "居中ToolStripMenuItem", "下部或右部ToolStripMenuItem" }.Select(i => Ui.Get<ToolStripMenuItem>(f, i).Checked));
+            Assert.Equal(new[] { true, false, false }, Regions(f));
             Ui.Close(f);
             Ui.Clean();
         }
